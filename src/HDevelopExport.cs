@@ -5,7 +5,7 @@ using HalconDotNet;
 /// Holds the reference backgrounds and per-check parameter tuples of the inspection routine,
 /// together with the procedure that lists image files.
 /// </summary>
-public class HDevelopExport
+public partial class HDevelopExport
 {
 
     // Global variable of type 'HObject' exported.
