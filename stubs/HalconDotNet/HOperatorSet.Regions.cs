@@ -41,6 +41,18 @@ namespace HalconDotNet
             return b.ToRegion();
         }
 
+        /// <summary>The runs of u in the rows that a spans: enough for a ∩ u and a \ u, and cheap when
+        /// many small regions meet one large one.</summary>
+        private static Region RowsOf(Region u, Region a)
+        {
+            if (a.IsEmpty) return Region.Empty;
+            int s = u.FirstRunAtOrAfter(a.R[0]), e = u.FirstRunAtOrAfter(a.R[a.RunCount - 1] + 1);
+            if (s == 0 && e == u.RunCount) return u;
+            var b = new Region.Builder();
+            for (int k = s; k < e; k++) b.Add(u.R[k], u.C1[k], u.C2[k]);
+            return b.ToRegion();
+        }
+
         /// <summary>Bresenham line between rounded end points, 8-connected, both ends included. Lines
         /// reaching far outside the image format are clipped to it first.</summary>
         private static void AddLine(Region.Builder b, double r0, double c0, double r1, double c1)
@@ -230,14 +242,14 @@ namespace HalconDotNet
         public static void Intersection(HObject region1, HObject region2, out HObject regionIntersection)
         {
             var u = UniteAll(region2); var r = new Region[region1.Count];
-            for (int i = 0; i < r.Length; i++) r[i] = Region.Intersect(region1.RegionAt(i), u);
+            for (int i = 0; i < r.Length; i++) { var g = region1.RegionAt(i); r[i] = Region.Intersect(g, RowsOf(u, g)); }
             regionIntersection = Objs(r);
         }
 
         public static void Difference(HObject region, HObject sub, out HObject regionDifference)
         {
             var u = UniteAll(sub); var r = new Region[region.Count];
-            for (int i = 0; i < r.Length; i++) r[i] = Region.Diff(region.RegionAt(i), u);
+            for (int i = 0; i < r.Length; i++) { var g = region.RegionAt(i); r[i] = Region.Diff(g, RowsOf(u, g)); }
             regionDifference = Objs(r);
         }
 
@@ -520,7 +532,8 @@ namespace HalconDotNet
             var keep = new List<object>();
             for (int i = 0; i < regions.Count; i++)
             {
-                double v = Region.Intersect(regions.RegionAt(i), u).Area;
+                var g = regions.RegionAt(i);
+                double v = Region.Intersect(g, RowsOf(u, g)).Area;
                 if (v >= min.Dv(0) && v <= max.Dv(0)) keep.Add(regions.Items[i]);
             }
             selectedRegions = new HObject(keep.ToArray());
