@@ -236,8 +236,11 @@ public partial class HDevelopExport
 		// Initialize local and output iconic variables 
 		hv_Sensitivty = new HTuple();
 
-		// The sensitivity tuple is built as 117 values, all equal to 1. Callers that index it rely
+		// The sensitivity tuple is built as 120 values, all equal to 1. Callers that index it rely
 		// on this length.
+		HOperatorSet.TupleConcat(hv_Sensitivty, 1, out hv_Sensitivty);
+		HOperatorSet.TupleConcat(hv_Sensitivty, 1, out hv_Sensitivty);
+		HOperatorSet.TupleConcat(hv_Sensitivty, 1, out hv_Sensitivty);
 		HOperatorSet.TupleConcat(hv_Sensitivty, 1, out hv_Sensitivty);
 		HOperatorSet.TupleConcat(hv_Sensitivty, 1, out hv_Sensitivty);
 		HOperatorSet.TupleConcat(hv_Sensitivty, 1, out hv_Sensitivty);

@@ -12,7 +12,7 @@ public partial class HDevelopExport
     public void GetSensitivtyDef(out HTuple hv_Sensitivty)
     {
         // Starts empty so the first TupleConcat yields a one-element tuple; every later call
-        // appends exactly one string, giving 112 entries in all.
+        // appends exactly one string, giving 120 entries in all.
         hv_Sensitivty = new HTuple();
         // Each category normally gets levels 0 through 7, eight entries per category. Adding a
         // category means adding all eight lines so the per-category count stays uniform.
