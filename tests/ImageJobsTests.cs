@@ -31,10 +31,12 @@ public class ImageJobsTests
 
     // A bright board with a dark neighbouring component inside the placement window. The horizontal
     // settings find a narrow, tall component (a dark gap along the columns); the other orientation
-    // finds a flat, wide one. DiffRegion is that component grown by the procedure's margin.
+    // finds a flat, wide one. The component is too long for the masks in the other direction, so
+    // mixing up the grey masks' (height, width) order loses it. DiffRegion is the component grown
+    // by the procedure's margin.
     [Theory]
-    [InlineData("rad(0)", 400, 400, 699, 519, 17, 25)]
-    [InlineData("rad(90)", 400, 400, 519, 699, 25, 17)]
+    [InlineData("rad(0)", 400, 400, 1299, 519, 17, 25)]
+    [InlineData("rad(90)", 400, 400, 519, 1299, 25, 17)]
     public void RemoveRegion_ReturnsTheDarkNeighbourWithItsMargin(string orientation, int r1, int c1, int r2, int c2, int marginRows, int marginCols)
     {
         HObject board = GrayImage(2000, 2000, 200);
