@@ -4,7 +4,6 @@
 // image border and compute the output inside the bounding box of the domain (0 elsewhere); the output
 // keeps the input's domain. Overpaint and SetGrayval write into the caller's pixel arrays.
 using System;
-using System.Collections.Generic;
 using System.Numerics;
 
 namespace HalconDotNet
