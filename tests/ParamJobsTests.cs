@@ -19,8 +19,7 @@ public class ParamJobsTests
     /// <summary>A new temp folder (path ending in "/") holding the shipped files that pass the filter.</summary>
     static string CopyOf(Func<string, bool> keep)
     {
-        string dir = Path.Combine(Path.GetTempPath(), "param-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
+        string dir = Directory.CreateTempSubdirectory().FullName;
         foreach (string f in Directory.GetFiles(ParamDir).Select(Path.GetFileName).Where(keep))
             File.Copy(ParamDir + f, Path.Combine(dir, f));
         return dir + "/";
@@ -29,13 +28,13 @@ public class ParamJobsTests
     static bool IsMatchFile(string f) => f.EndsWith(".reg") || MatchFiles.Contains(f);
 
     [Fact]
-    public void SetParam_LoadsShippedFolder()
+    public void SetParamLoadsTheShippedFolder()
     {
         new HDevelopExport().SetParam(Sensitivity(), ParamDir);
     }
 
     [Fact]
-    public void SetParam_LoadsDecAndMatchFromTwoFolders()
+    public void SetParamLoadsDecAndMatchFilesFromTwoFolders()
     {
         string dec = CopyOf(f => !IsMatchFile(f)), match = CopyOf(IsMatchFile);
         try { new HDevelopExport().SetParam(Sensitivity(), new HTuple(dec).TupleConcat(match)); }
@@ -43,7 +42,7 @@ public class ParamJobsTests
     }
 
     [Fact]
-    public void SetParam_MissingRowL_FailsNamingTheFile()
+    public void SetParamWithoutRowLFailsNamingTheFile()
     {
         string dir = CopyOf(f => f != "RowL.tup");
         try
@@ -55,7 +54,7 @@ public class ParamJobsTests
     }
 
     [Fact]
-    public void SetParam_MissingBeltPar_FallsBackToDefault()
+    public void SetParamWithoutBeltParFallsBackToItsDefault()
     {
         string dir = CopyOf(f => f != "BeltPar.tup");
         try { new HDevelopExport().SetParam(Sensitivity(), dir); }
@@ -70,7 +69,7 @@ public class ParamJobsTests
     }
 
     [Fact]
-    public void ConvertRGB_MultipliesGreenByCheckerAndCloses()
+    public void ConvertRgbMultipliesGreenByTheCheckerAndClosesIt()
     {
         var h = new HDevelopExport();
         h.SetParam(Sensitivity(), ParamDir);
