@@ -263,15 +263,15 @@ public partial class HDevelopExport
 						ho_E.Dispose();ho_NGImage.Dispose();ho_E1.Dispose();ho_E2Blob.Dispose();ho_E3.Dispose();
 						ho_E4.Dispose();ho_E5.Dispose();
 						// CheckZangBan takes the print and scratch regions so it can work around
-						// them. Its edge counts feed the first three output areas, and its overall
-						// count starts the detect code.
+						// them. Its first three values, the cell's mean H, S, V, are appended to
+						// the output areas, and its flags start the detect code.
 						CheckZangBan( ho_Image,  ho_ImageZoom,
 							 ho_RegionEdgeZoom,  ho_RectEdgeHoriZoom,  ho_RegionDect1_2,  ho_RegionDefect1, 
 							ho_ScratchImageZoom,  ho_RegionDect1_3,  ho_RectEdgeVert,  out ho_E,  out ho_NGImage,  out ho_E1, 
 							out  ho_E2Blob,  out  ho_E3,  out  ho_E4,  out  ho_E5,  ExpGetGlobalVar_MainPar(), 
 							ExpGetGlobalVar_LouJPar(),  ExpGetGlobalVar_ZangWuPar(),  ExpGetGlobalVar_YouBanPar(),
 							 ExpGetGlobalVar_SeChaPar(),  ExpGetGlobalVar_HuaHenPar(),  ExpGetGlobalVar_KaDianPar(),
-							 ExpGetGlobalVar_KaDianPar(),  ExpGetGlobalVar_ScalePar(),  ExpGetGlobalVar_ScaleParNum(), 
+							 ExpGetGlobalVar_KaDianFaBaiPar(),  ExpGetGlobalVar_ScalePar(),  ExpGetGlobalVar_ScaleParNum(), 
 							out hv_TNumNGEdge, out hv_TNumNGAll);
 						
 						//***************      7.缺陷融合    *******************
@@ -451,9 +451,9 @@ public partial class HDevelopExport
                 ho_o_HDetectObj = ExpTmpOutVar_0;
             }
             hv_o_TArea = new HTuple();
-            // Only the first 13 areas are kept. The first three edge counts are then placed in
-            // front, so with full inputs hv_o_TArea has 16 entries: [edge0, edge1, edge2,
-            // area0..area12].
+            // Only the first 13 shape values are kept. The cell's mean H, S, V from CheckZangBan
+            // are then appended after them (concat_tuple puts its source last), so hv_o_TArea has
+            // 16 entries: [value0..value12, H, S, V].
             HOperatorSet.TupleSelectRange(hv_TArea, 0, (new HTuple(13)) - 1, out hv_o_TArea);
             HOperatorSet.TupleSelectRange(hv_TNumNGEdge, 0, 2, out hv_tupleRR);
             concat_tuple(hv_tupleRR, hv_o_TArea, out hv_o_TArea);
