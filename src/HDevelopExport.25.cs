@@ -27,7 +27,7 @@ public partial class HDevelopExport
     HObject ho_ImageInvert, ho_ImageNoLine, ho_ImageFlat, ho_ImageMean;
     HObject ho_ImageDark, ho_ImageBright, ho_ImageZoom, ho_ImageR, ho_ImageG;
     HObject ho_ImageB, ho_ImageH, ho_ImageS, ho_ImageV, ho_ImageHMean;
-    HObject ho_ImageVMean, ho_ImageHDiff, ho_Region, ho_Region1;
+    HObject ho_ImageVMean, ho_ImageHDiff, ho_RegionSeCha, ho_Region, ho_Region1;
 
     // Local control variables 
     HTuple hv_Area = null, hv_Row = null, hv_Column = null, hv_Area1 = null;
@@ -70,6 +70,7 @@ public partial class HDevelopExport
     HOperatorSet.GenEmptyObj(out ho_ImageHMean);
     HOperatorSet.GenEmptyObj(out ho_ImageVMean);
     HOperatorSet.GenEmptyObj(out ho_ImageHDiff);
+    HOperatorSet.GenEmptyObj(out ho_RegionSeCha);
     HOperatorSet.GenEmptyObj(out ho_Region);
     HOperatorSet.GenEmptyObj(out ho_Region1);
 
@@ -324,61 +325,10 @@ public partial class HDevelopExport
       }
     }
 
-    //色斑
-    // A local colour spot: hue off its 101x101 mean, area between YouBanPar[0] and [1].
-    hv_i_Temp = hv_d_ChangeYouBan.TupleSelect(0);
-    if ((int)(new HTuple(hv_i_Temp.TupleGreater(0.001))) != 0)
-    {
-      ho_Region.Dispose();
-      HOperatorSet.Threshold(ho_ImageHDiff, out ho_Region, 0, 128 - (20 * hv_i_Temp));
-      ho_Region1.Dispose();
-      HOperatorSet.Threshold(ho_ImageHDiff, out ho_Region1, (128 + (20 * hv_i_Temp)).TupleMin2(255), 
-          255);
-      {
-      HObject ExpTmpOutVar_0;
-      HOperatorSet.Union2(ho_Region, ho_Region1, out ExpTmpOutVar_0);
-      ho_Region.Dispose();
-      ho_Region = ExpTmpOutVar_0;
-      }
-      {
-      HObject ExpTmpOutVar_0;
-      HOperatorSet.Intersection(ho_Region, ho_RegionFree, out ExpTmpOutVar_0);
-      ho_Region.Dispose();
-      ho_Region = ExpTmpOutVar_0;
-      }
-      {
-      HObject ExpTmpOutVar_0;
-      HOperatorSet.OpeningRectangle1(ho_Region, out ExpTmpOutVar_0, 5, 5);
-      ho_Region.Dispose();
-      ho_Region = ExpTmpOutVar_0;
-      }
-      {
-      HObject ExpTmpOutVar_0;
-      HOperatorSet.Connection(ho_Region, out ExpTmpOutVar_0);
-      ho_Region.Dispose();
-      ho_Region = ExpTmpOutVar_0;
-      }
-      {
-      HObject ExpTmpOutVar_0;
-      HOperatorSet.SelectShape(ho_Region, out ExpTmpOutVar_0, "area", "and", hv_YouBanPar.TupleSelect(
-          0), hv_YouBanPar.TupleSelect(1));
-      ho_Region.Dispose();
-      ho_Region = ExpTmpOutVar_0;
-      }
-      ho_Region1.Dispose();
-      HOperatorSet.Union1(ho_Region, out ho_Region1);
-      ho_o_RegionYouBan.Dispose();
-      HOperatorSet.ZoomRegion(ho_Region1, out ho_o_RegionYouBan, 2, 2);
-      HOperatorSet.AreaCenter(ho_o_RegionYouBan, out hv_Area, out hv_Row, out hv_Column);
-      if ((int)(new HTuple(hv_Area.TupleGreater(0))) != 0)
-      {
-        hv_FlagYouBan[0] = 1;
-      }
-    }
-
     //色差
     // A large-area deviation of the smoothed hue (15) or brightness (25, 暗片) from the cell's mean.
     // Only the deviating part is reported, so Ronghe does not let it swallow the other classes.
+    // RegionSeCha, the result widened by the smoothing window, keeps its rim out of 色斑.
     hv_i_Temp = hv_d_ChangeSeCha.TupleSelect(0);
     if ((int)(new HTuple(hv_i_Temp.TupleGreater(0.001))) != 0)
     {
@@ -437,10 +387,72 @@ public partial class HDevelopExport
       HOperatorSet.Union1(ho_Region, out ho_Region1);
       ho_o_RegionSeCha.Dispose();
       HOperatorSet.ZoomRegion(ho_Region1, out ho_o_RegionSeCha, 2, 2);
+      ho_RegionSeCha.Dispose();
+      HOperatorSet.DilationRectangle1(ho_Region1, out ho_RegionSeCha, 101, 101);
       HOperatorSet.AreaCenter(ho_o_RegionSeCha, out hv_Area, out hv_Row, out hv_Column);
       if ((int)(new HTuple(hv_Area.TupleGreater(0))) != 0)
       {
         hv_FlagSeCha[0] = 1;
+      }
+    }
+
+    //色斑
+    // A local colour spot: hue off its 101x101 mean, area between YouBanPar[0] and [1], away from
+    // any 色差.
+    hv_i_Temp = hv_d_ChangeYouBan.TupleSelect(0);
+    if ((int)(new HTuple(hv_i_Temp.TupleGreater(0.001))) != 0)
+    {
+      ho_Region.Dispose();
+      HOperatorSet.Threshold(ho_ImageHDiff, out ho_Region, 0, 128 - (20 * hv_i_Temp));
+      ho_Region1.Dispose();
+      HOperatorSet.Threshold(ho_ImageHDiff, out ho_Region1, (128 + (20 * hv_i_Temp)).TupleMin2(255), 
+          255);
+      {
+      HObject ExpTmpOutVar_0;
+      HOperatorSet.Union2(ho_Region, ho_Region1, out ExpTmpOutVar_0);
+      ho_Region.Dispose();
+      ho_Region = ExpTmpOutVar_0;
+      }
+      {
+      HObject ExpTmpOutVar_0;
+      HOperatorSet.Intersection(ho_Region, ho_RegionFree, out ExpTmpOutVar_0);
+      ho_Region.Dispose();
+      ho_Region = ExpTmpOutVar_0;
+      }
+      {
+      HObject ExpTmpOutVar_0;
+      HOperatorSet.OpeningRectangle1(ho_Region, out ExpTmpOutVar_0, 5, 5);
+      ho_Region.Dispose();
+      ho_Region = ExpTmpOutVar_0;
+      }
+      {
+      HObject ExpTmpOutVar_0;
+      HOperatorSet.Connection(ho_Region, out ExpTmpOutVar_0);
+      ho_Region.Dispose();
+      ho_Region = ExpTmpOutVar_0;
+      }
+      {
+      HObject ExpTmpOutVar_0;
+      HOperatorSet.SelectShapeProto(ho_Region, ho_RegionSeCha, out ExpTmpOutVar_0, "overlaps_abs", 
+          0, 0);
+      ho_Region.Dispose();
+      ho_Region = ExpTmpOutVar_0;
+      }
+      {
+      HObject ExpTmpOutVar_0;
+      HOperatorSet.SelectShape(ho_Region, out ExpTmpOutVar_0, "area", "and", hv_YouBanPar.TupleSelect(
+          0), hv_YouBanPar.TupleSelect(1));
+      ho_Region.Dispose();
+      ho_Region = ExpTmpOutVar_0;
+      }
+      ho_Region1.Dispose();
+      HOperatorSet.Union1(ho_Region, out ho_Region1);
+      ho_o_RegionYouBan.Dispose();
+      HOperatorSet.ZoomRegion(ho_Region1, out ho_o_RegionYouBan, 2, 2);
+      HOperatorSet.AreaCenter(ho_o_RegionYouBan, out hv_Area, out hv_Row, out hv_Column);
+      if ((int)(new HTuple(hv_Area.TupleGreater(0))) != 0)
+      {
+        hv_FlagYouBan[0] = 1;
       }
     }
 
@@ -662,6 +674,7 @@ public partial class HDevelopExport
     ho_ImageHMean.Dispose();
     ho_ImageVMean.Dispose();
     ho_ImageHDiff.Dispose();
+    ho_RegionSeCha.Dispose();
     ho_Region.Dispose();
     ho_Region1.Dispose();
 

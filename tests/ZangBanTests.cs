@@ -112,6 +112,8 @@ public class ZangBanTests
         HObject[] found = Run(Blue, new[] { mark }, Sensitivity(), out _, out HTuple flags);
         Assert.True(Overlap(found[output], mark.half) > 0);
         Assert.Equal(1, (int)flags.TupleSelect(8 * output));
+        for (int k = 0; k < 7; k++)
+            if (k != output) Assert.Equal(0, Area(found[k]));
     }
 
     [Fact]
