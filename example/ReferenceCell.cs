@@ -1,0 +1,74 @@
+// Stands in for the camera: paints the reference cell (5120×5120 RGB: white background, dark blue
+// cell, two frame lines, 102 fingers, 4 busbars) with the operators the library itself uses, and
+// optionally one named defect on it.
+using HalconDotNet;
+
+public static class ReferenceCell
+{
+    /// <summary>The defects that Paint can add: chip (崩边缺角), blob (脱晶), busbar (断栅), stain (脏污), scratch (划痕).</summary>
+    public static readonly string[] Defects = { "chip", "blob", "busbar", "stain", "scratch" };
+
+    public static HObject Paint(string defect = null)
+    {
+        HOperatorSet.GenImageConst(out HObject red, "byte", 5120, 5120);
+        HOperatorSet.GenImageConst(out HObject green, "byte", 5120, 5120);
+        HOperatorSet.GenImageConst(out HObject blue, "byte", 5120, 5120);
+        void Fill(HObject region, int r, int g, int b)
+        {
+            HOperatorSet.OverpaintRegion(red, region, r, "fill");
+            HOperatorSet.OverpaintRegion(green, region, g, "fill");
+            HOperatorSet.OverpaintRegion(blue, region, b, "fill");
+            region.Dispose();
+        }
+        HObject rect;
+        HOperatorSet.GenRectangle1(out rect, 0, 0, 5119, 5119);
+        Fill(rect, 255, 255, 255);
+        HOperatorSet.GenRectangle1(out rect, 300, 300, 4799, 4799);
+        Fill(rect, 40, 50, 100);
+        HOperatorSet.GenEmptyRegion(out HObject print);
+        for (int k = 0; k < 102; k++)
+        {
+            HOperatorSet.GenRectangle1(out rect, 326 + 44 * k, 326, 329 + 44 * k, 4773);
+            HOperatorSet.Union2(print, rect, out HObject union);
+            print.Dispose(); rect.Dispose(); print = union;
+        }
+        foreach (int c in new[] { 326, 4770 })
+        {
+            HOperatorSet.GenRectangle1(out rect, 326, c, 4773, c + 3);
+            HOperatorSet.Union2(print, rect, out HObject union);
+            print.Dispose(); rect.Dispose(); print = union;
+        }
+        Fill(print, 235, 235, 235);
+        foreach (int c in new[] { 840, 1940, 3140, 4240 })
+        {
+            HOperatorSet.GenRectangle1(out rect, 326, c, 4773, c + 23);
+            Fill(rect, 245, 245, 245);
+        }
+        switch (defect)
+        {
+            case "chip":
+                HOperatorSet.GenCircle(out rect, 300, 1700, 20);
+                Fill(rect, 255, 255, 255);
+                break;
+            case "blob":
+                HOperatorSet.GenRectangle1(out rect, 300, 1500, 319, 1539);
+                Fill(rect, 110, 110, 110);
+                break;
+            case "busbar":
+                HOperatorSet.GenRectangle1(out rect, 2000, 840, 2063, 863);
+                Fill(rect, 40, 50, 100);
+                break;
+            case "stain":
+                HOperatorSet.GenCircle(out rect, 2400, 2300, 30);
+                Fill(rect, 10, 12, 20);
+                break;
+            case "scratch":
+                HOperatorSet.GenRectangle2(out rect, 3000, 1400, 0.5, 300, 1.5);
+                Fill(rect, 120, 130, 160);
+                break;
+        }
+        HOperatorSet.Compose3(red, green, blue, out HObject image);
+        red.Dispose(); green.Dispose(); blue.Dispose();
+        return image;
+    }
+}
