@@ -70,12 +70,12 @@ public class RegionJobsTests
         lib.SmallImage(withPlaceholder, image, out _, out HTuple index);
         Assert.Equal(-1, index.I);
 
-        HObject defects = Join(Rect(300, 300, 309, 309), Rect(40, 40, 79, 59));
+        HObject defects = Join(Rect(400, 400, 409, 409), Rect(240, 240, 280, 260));
         lib.concat_region(defects, withPlaceholder, out HObject all);
         HOperatorSet.CountObj(all, out count);
         Assert.Equal(3, count.I);
         HOperatorSet.SelectObj(all, out HObject third, 3);
-        Assert.Equal(800, Area(third));
+        Assert.Equal(861, Area(third));
 
         lib.SmallImage(all, image, out HObject crop, out index);
         Assert.Equal(2, index.I);
