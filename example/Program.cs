@@ -16,9 +16,9 @@ public static class Program
         HObject image = ReferenceCell.Paint(args.Length > 0 ? args[0] : null);
         lib.Detection(image, out HObject defects, out HObject crop, out HTuple num, out HTuple area, out HTuple code);
 
-        Console.WriteLine("TNum: " + num);
-        Console.WriteLine("TArea: " + area);
-        Console.WriteLine("TDetectCode: " + code);
+        Console.WriteLine("TNum: " + num.ToString());
+        Console.WriteLine("TArea: " + area.ToString());
+        Console.WriteLine("TDetectCode: " + code.ToString());
         HOperatorSet.AreaCenter(defects, out HTuple slotArea, out HTuple row, out HTuple column);
         for (int i = 0; i < slotArea.Length; i++)
         {
@@ -26,6 +26,6 @@ public static class Program
             Console.WriteLine(defectType[i].S.Split(',')[0] + ": " + slotArea[i].I);
         }
         HOperatorSet.GetImageSize(crop, out HTuple width, out HTuple height);
-        Console.WriteLine("crop: " + width + " x " + height);
+        Console.WriteLine("crop: " + width.ToString() + " x " + height.ToString());
     }
 }

@@ -268,7 +268,7 @@ public partial class HDevelopExport
         GetChipShapeParam(ho_RegionV, ho_GrayImage, out ho_RegionCheck, out ho_RegionDefect,
             out ho_BreakRegR1, out ho_BreakRegL, out ho_BreakRegR3, out ho_BreakRegL3,
             hv_CenterLineY, out hv_ColA, out hv_ColB, out hv_ChipLength, out hv_RowA,
-            out hv_RowB, out hv_Angle, out hv_Phi, out hv_Row1, out hv_EdgePos1, out hv_Row3,
+            out hv_RowB, out hv_Angle1, out hv_Phi, out hv_Row1, out hv_EdgePos1, out hv_Row3,
             out hv_EdgePos2, out hv_Row2, out hv_EdgePos3, out hv_Row4, out hv_EdgePos4,
             out hv_Angle2, out hv_Extra1, out hv_Column1, out hv_Extra2, out hv_Column2,
             out hv_Angle3, out hv_Extra3, out hv_Column3, out hv_Extra4, out hv_Column4,
