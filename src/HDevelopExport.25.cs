@@ -457,8 +457,9 @@ public partial class HDevelopExport
     }
 
     //划痕
-    // Thin marks of either polarity: what an opening by a circle of 3.5 removes, bridged by a
-    // closing and kept when at least HuaHenPar[0] long.
+    // Thin marks of either polarity: what an opening by a circle of 3.5 removes, closed by 2.5,
+    // joined across the print they cross (their dilation by 10.5, kept only on the print), and
+    // kept when at least HuaHenPar[0] long.
     hv_i_Temp = hv_d_ChangeHuaHen.TupleSelect(0);
     if ((int)(new HTuple(hv_i_Temp.TupleGreater(0.001))) != 0)
     {
@@ -495,6 +496,20 @@ public partial class HDevelopExport
       {
       HObject ExpTmpOutVar_0;
       HOperatorSet.ClosingCircle(ho_Region, out ExpTmpOutVar_0, 2.5);
+      ho_Region.Dispose();
+      ho_Region = ExpTmpOutVar_0;
+      }
+      ho_Region1.Dispose();
+      HOperatorSet.DilationCircle(ho_Region, out ho_Region1, 10.5);
+      {
+      HObject ExpTmpOutVar_0;
+      HOperatorSet.Intersection(ho_Region1, ho_RegionPrint, out ExpTmpOutVar_0);
+      ho_Region1.Dispose();
+      ho_Region1 = ExpTmpOutVar_0;
+      }
+      {
+      HObject ExpTmpOutVar_0;
+      HOperatorSet.Union2(ho_Region, ho_Region1, out ExpTmpOutVar_0);
       ho_Region.Dispose();
       ho_Region = ExpTmpOutVar_0;
       }

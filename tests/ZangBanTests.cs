@@ -15,6 +15,12 @@ public class ZangBanTests
         return u;
     }
 
+    static HObject Line(int r1, int c1, int r2, int c2)
+    {
+        HOperatorSet.GenRegionLine(out HObject line, r1, c1, r2, c2);
+        return line;
+    }
+
     static HObject Full(HObject half)
     {
         HOperatorSet.ZoomRegion(half, out HObject full, 2, 2);
@@ -104,7 +110,7 @@ public class ZangBanTests
         {
             "spot" => (Rect(165, 220, 186, 245), Purple),
             "area" => (Rect(280, 190, 439, 330), Purple),
-            "scratch" => (Rect(225, 60, 225, 150), Dark),
+            "scratch" => (Line(195, 60, 285, 110), Dark),
             "paste" => (Rect(282, 60, 291, 75), Silver),
             "clip" => (Rect(258, 205, 268, 220), Dark),
             _ => (Rect(345, 60, 352, 69), Whitish),
