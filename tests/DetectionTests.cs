@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using System.Linq;
+using HalconDotNet;
+using Xunit;
+
+/// <summary>SetParam once on the shipped folder, as a host does before its first image.</summary>
+public class LoadedInspection
+{
+    public readonly HDevelopExport Lib = new HDevelopExport();
+
+    public LoadedInspection()
+    {
+        Lib.SetSensitivty(out HTuple sensitivity);
+        Lib.SetParam(sensitivity, Path.Combine(AppContext.BaseDirectory, "Param") + "/");
+    }
+
+    public (int[] slotAreas, HTuple num, HTuple area, HTuple code, HObject crop) Inspect(HObject image)
+    {
+        Lib.Detection(image, out HObject defects, out HObject crop, out HTuple num, out HTuple area, out HTuple code);
+        HOperatorSet.AreaCenter(defects, out HTuple slotArea, out HTuple row, out HTuple column);
+        return (Enumerable.Range(0, slotArea.Length).Select(i => slotArea[i].I).ToArray(), num, area, code, crop);
+    }
+}
+
+public class DetectionTests : IClassFixture<LoadedInspection>
+{
+    private readonly LoadedInspection inspection;
+
+    public DetectionTests(LoadedInspection inspection) { this.inspection = inspection; }
+
+    private static int[] SetFlags(HTuple code) => Enumerable.Range(0, code.Length).Where(i => code[i].I != 0).ToArray();
+
+    [Fact]
+    public void ReferenceCellRunsTheFullBranchAndReportsNothing()
+    {
+        var (slots, num, area, code, crop) = inspection.Inspect(ReferenceCell.Paint());
+
+        Assert.Equal(0, (int)num[0].D);
+        Assert.Equal(16, area.Length);
+        Assert.NotEqual(0.0, area[4].D);
+        for (int i = 5; i < 8; i++) Assert.Equal(area[4].D, area[i].D, 1);
+        Assert.Equal(Enumerable.Repeat(4, 13), slots);
+        Assert.Equal(120, code.Length);
+        Assert.Empty(SetFlags(code));
+    }
+
+    [Fact]
+    public void AllWhiteImageTakesTheNoEdgeBranch()
+    {
+        HOperatorSet.GenImageConst(out HObject white, "byte", 5120, 5120);
+        HOperatorSet.ScaleImage(white, out HObject channel, 0.0, 255);
+        HOperatorSet.Compose3(channel, channel, channel, out HObject image);
+
+        var (slots, num, area, code, crop) = inspection.Inspect(image);
+
+        Assert.Equal(1, num[0].I);
+        Assert.Equal(16, area.Length);
+        for (int i = 0; i < 13; i++) Assert.Equal(100.0, area[i].D);
+        for (int i = 13; i < 16; i++) Assert.Equal(0.0, area[i].D);
+    }
+
+    [Theory]
+    // CheckEdge keeps its 16 flags (56..71) at 0, so the edge defects show in their slots only.
+    [InlineData("chip", 0, 56, 72, false)]
+    [InlineData("blob", 4, 56, 72, false)]
+    [InlineData("busbar", 9, 72, 120, true)]
+    [InlineData("stain", 1, 8, 16, true)]
+    [InlineData("scratch", 8, 32, 40, true)]
+    public void PaintedDefectIsReportedInItsSlotAndFlagsOnly(string defect, int slot, int firstFlag, int endFlag, bool flagged)
+    {
+        var (slots, num, area, code, crop) = inspection.Inspect(ReferenceCell.Paint(defect));
+
+        for (int i = 0; i < 13; i++)
+        {
+            if (i == slot) Assert.True(slots[i] > 4, defect + " not in slot " + slot);
+            else Assert.True(slots[i] == 4, defect + " also in slot " + i);
+        }
+        int[] flags = SetFlags(code);
+        Assert.Equal(flagged, flags.Length > 0);
+        Assert.All(flags, f => Assert.InRange(f, firstFlag, endFlag - 1));
+    }
+
+    [Fact]
+    public void CropLiesAroundTheLargestDefect()
+    {
+        var (slots, num, area, code, crop) = inspection.Inspect(ReferenceCell.Paint("stain"));
+
+        HOperatorSet.GetImageSize(crop, out HTuple width, out HTuple height);
+        Assert.True(width.I >= 201 && height.I >= 201);
+        // The stain is a dark disc of radius 30 on the blue cell: dark in the crop's centre only.
+        HOperatorSet.GenRectangle1(out HObject centre, height.I / 2 - 5, width.I / 2 - 5, height.I / 2 + 5, width.I / 2 + 5);
+        HOperatorSet.GenRectangle1(out HObject corner, 0, 0, 10, 10);
+        HOperatorSet.Intensity(centre, crop, out HTuple centreMean, out HTuple deviation);
+        HOperatorSet.Intensity(corner, crop, out HTuple cornerMean, out deviation);
+        Assert.True(centreMean.D < cornerMean.D / 2);
+    }
+}
