@@ -1,6 +1,6 @@
 // Stands in for the camera: paints the reference cell (5120×5120 RGB: white background, dark blue
-// cell, two frame lines, 102 fingers, 4 busbars) with the operators the library itself uses, and
-// optionally one named defect on it.
+// cell with chamfered corners, two frame lines, 102 fingers, 4 busbars) with the operators the
+// library itself uses, and optionally one named defect on it.
 using HalconDotNet;
 
 public static class ReferenceCell
@@ -43,6 +43,15 @@ public static class ReferenceCell
         {
             HOperatorSet.GenRectangle1(out rect, 326, c, 4773, c + 23);
             Fill(rect, 245, 245, 245);
+        }
+        // Real cells have chamfered corners, and GenStdCellRegion cuts its ideal cell to match them
+        // (CR_BigCornerRemove_COPY_1). GetChipShape rounds every corner by r = 51.5, so a square
+        // corner, or a chamfer under about 30 px, is reported as 崩边缺角. 40-px legs clear the print.
+        foreach (var (r, c, dr, dc) in new[] { (299, 299, 1, 1), (299, 4800, 1, -1), (4800, 299, -1, 1), (4800, 4800, -1, -1) })
+        {
+            HOperatorSet.GenRegionPolygonFilled(out rect, new HTuple(r).TupleConcat(r + 41 * dr).TupleConcat(r),
+                new HTuple(c).TupleConcat(c).TupleConcat(c + 41 * dc));
+            Fill(rect, 255, 255, 255);
         }
         switch (defect)
         {

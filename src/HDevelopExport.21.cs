@@ -148,7 +148,8 @@ public partial class HDevelopExport
         HOperatorSet.GenEmptyObj(out ho_RegionRemove1N);
         HOperatorSet.GenEmptyObj(out ho_RegionDofference);
         ho_RegionRemove.Dispose();
-        HOperatorSet.GenEmptyObj(out ho_RegionRemove);
+        // One empty region, not 0 objects: Union2 yields one result per object of its first input.
+        HOperatorSet.GenEmptyRegion(out ho_RegionRemove);
         //根据选中的不同的折角(上下左右)分别用不同的方式
         for (hv_ModeCornerRemove = 0; (int)hv_ModeCornerRemove <= (int)((new HTuple(hv_RowCorner.TupleLength()
             )) - 1); hv_ModeCornerRemove = (int)hv_ModeCornerRemove + 1)
