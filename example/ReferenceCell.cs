@@ -5,9 +5,8 @@ using HalconDotNet;
 
 public static class ReferenceCell
 {
-    /// <summary>The defects that Paint can add: chip (崩边缺角), blob (脱晶), busbar (断栅), stain (脏污), scratch (划痕).</summary>
-    public static readonly string[] Defects = { "chip", "blob", "busbar", "stain", "scratch" };
-
+    /// <summary>The reference cell, with one defect when named: chip (崩边缺角), blob (脱晶),
+    /// finger (断栅), stain (脏污), scratch (划痕).</summary>
     public static HObject Paint(string defect = null)
     {
         HOperatorSet.GenImageConst(out HObject red, "byte", 5120, 5120);
@@ -24,7 +23,7 @@ public static class ReferenceCell
         HOperatorSet.GenRectangle1(out rect, 0, 0, 5119, 5119);
         Fill(rect, 255, 255, 255);
         HOperatorSet.GenRectangle1(out rect, 300, 300, 4799, 4799);
-        Fill(rect, 40, 50, 100);
+        Fill(rect, 30, 40, 90);
         HOperatorSet.GenEmptyRegion(out HObject print);
         for (int k = 0; k < 102; k++)
         {
@@ -63,12 +62,12 @@ public static class ReferenceCell
                 HOperatorSet.GenRectangle1(out rect, 300, 1500, 319, 1539);
                 Fill(rect, 110, 110, 110);
                 break;
-            case "busbar":
-                HOperatorSet.GenRectangle1(out rect, 2000, 840, 2063, 863);
-                Fill(rect, 40, 50, 100);
+            case "finger":
+                HOperatorSet.GenRectangle1(out rect, 326 + 44 * 40, 1200, 329 + 44 * 40, 1799);
+                Fill(rect, 30, 40, 90);
                 break;
             case "stain":
-                HOperatorSet.GenCircle(out rect, 2400, 2300, 30);
+                HOperatorSet.GenCircle(out rect, 2417.5, 2300, 15);
                 Fill(rect, 10, 12, 20);
                 break;
             case "scratch":

@@ -64,7 +64,8 @@ public class DetectionTests : IClassFixture<LoadedInspection>
     // CheckEdge keeps its 16 flags (56..71) at 0, so the edge defects show in their slots only.
     [InlineData("chip", 0, 56, 72, false)]
     [InlineData("blob", 4, 56, 72, false)]
-    [InlineData("busbar", 9, 72, 120, true)]
+    // A gap in a finger is a break (断栅, flag 80) and reads as faint print (虚印, 88..95) too.
+    [InlineData("finger", 9, 80, 96, true)]
     [InlineData("stain", 1, 8, 16, true)]
     [InlineData("scratch", 8, 32, 40, true)]
     public void PaintedDefectIsReportedInItsSlotAndFlagsOnly(string defect, int slot, int firstFlag, int endFlag, bool flagged)
@@ -88,7 +89,7 @@ public class DetectionTests : IClassFixture<LoadedInspection>
 
         HOperatorSet.GetImageSize(crop, out HTuple width, out HTuple height);
         Assert.True(width.I >= 201 && height.I >= 201);
-        // The stain is a dark disc of radius 30 on the blue cell: dark in the crop's centre only.
+        // The stain is a dark disc of radius 15 on the blue cell: dark in the crop's centre only.
         HOperatorSet.GenRectangle1(out HObject centre, height.I / 2 - 5, width.I / 2 - 5, height.I / 2 + 5, width.I / 2 + 5);
         HOperatorSet.GenRectangle1(out HObject corner, 0, 0, 10, 10);
         HOperatorSet.Intensity(centre, crop, out HTuple centreMean, out HTuple deviation);
