@@ -439,31 +439,7 @@ namespace HalconDotNet
             /// <summary>Filled convex hull of the pixel centres.</summary>
             internal static Region ConvexHull(Region g)
             {
-                // Only the outermost pixels of each row matter; they come sorted by row and column.
-                var pts = new List<(long r, long c)>();
-                for (int i = 0; i < g.RunCount;)
-                {
-                    int j = i; while (j < g.RunCount && g.R[j] == g.R[i]) j++;
-                    pts.Add((g.R[i], g.C1[i]));
-                    pts.Add((g.R[i], g.C2[j - 1]));
-                    i = j;
-                }
-                // Andrew's monotone chain.
-                var hull = new List<(long r, long c)>();
-                Func<(long r, long c), (long r, long c), (long r, long c), long> cross =
-                    (o, a, b) => (a.r - o.r) * (b.c - o.c) - (a.c - o.c) * (b.r - o.r);
-                for (int pass = 0; pass < 2; pass++)
-                {
-                    int start = hull.Count;
-                    for (int k = 0; k < pts.Count; k++)
-                    {
-                        var p = pts[pass == 0 ? k : pts.Count - 1 - k];
-                        while (hull.Count >= start + 2 && cross(hull[hull.Count - 2], hull[hull.Count - 1], p) <= 0) hull.RemoveAt(hull.Count - 1);
-                        hull.Add(p);
-                    }
-                    hull.RemoveAt(hull.Count - 1);
-                }
-                if (hull.Count == 0) hull.Add(pts[0]);
+                var hull = Hull(g);
                 int r0 = g.R[0], n = g.R[g.RunCount - 1] - r0 + 1;
                 var left = new double[n]; var right = new double[n];
                 for (int i = 0; i < n; i++) { left[i] = double.MaxValue; right[i] = double.MinValue; }
