@@ -1,5 +1,5 @@
 // The library's one short example: the host's part. Run from the project root:
-//   dotnet run --project example [chip|blob|finger|stain|scratch]
+//   dotnet run --project example [chip|blob|finger|stain|scratch|tilt]
 using System;
 using HalconDotNet;
 

@@ -1,19 +1,37 @@
 // Stands in for the camera: paints the reference cell (5120×5120 RGB: white background, dark blue
 // cell with chamfered corners, two frame lines, 102 fingers, 4 busbars) with the operators the
 // library itself uses, and optionally one named defect on it.
+using System;
 using HalconDotNet;
 
 public static class ReferenceCell
 {
     /// <summary>The reference cell, with one defect when named: chip (崩边缺角), blob (脱晶),
-    /// finger (断栅), stain (脏污), scratch (划痕).</summary>
+    /// finger (断栅), stain (脏污), scratch (划痕); or, for "tilt", turned by 0.25°.</summary>
     public static HObject Paint(string defect = null)
     {
         HOperatorSet.GenImageConst(out HObject red, "byte", 5120, 5120);
         HOperatorSet.GenImageConst(out HObject green, "byte", 5120, 5120);
         HOperatorSet.GenImageConst(out HObject blue, "byte", 5120, 5120);
+        // "tilt" turns the whole cell by 0.25° about the image centre.
+        HTuple px = new HTuple(), py = new HTuple(), qx = new HTuple(), qy = new HTuple();
+        double a = 0.25 * Math.PI / 180;
+        foreach (var (x, y) in new[] { (0, 0), (0, 5120), (5120, 0), (5120, 5120) })
+        {
+            px = px.TupleConcat(x); py = py.TupleConcat(y);
+            qx = qx.TupleConcat(2560 + (x - 2560) * Math.Cos(a) - (y - 2560) * Math.Sin(a));
+            qy = qy.TupleConcat(2560 + (x - 2560) * Math.Sin(a) + (y - 2560) * Math.Cos(a));
+        }
+        HOperatorSet.VectorToProjHomMat2d(px, py, qx, qy, "normalized_dlt", new HTuple(), new HTuple(),
+            new HTuple(), new HTuple(), new HTuple(), new HTuple(), out HTuple turn, out HTuple covariance);
         void Fill(HObject region, int r, int g, int b)
         {
+            if (defect == "tilt")
+            {
+                HOperatorSet.ProjectiveTransRegion(region, out HObject turned, turn, "nearest_neighbor");
+                region.Dispose();
+                region = turned;
+            }
             HOperatorSet.OverpaintRegion(red, region, r, "fill");
             HOperatorSet.OverpaintRegion(green, region, g, "fill");
             HOperatorSet.OverpaintRegion(blue, region, b, "fill");

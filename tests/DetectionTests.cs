@@ -34,7 +34,8 @@ public class DetectionTests : IClassFixture<LoadedInspection>
     [Fact]
     public void ReferenceCellRunsTheFullBranchAndReportsNothing()
     {
-        var (slots, num, area, code, crop) = inspection.Inspect(ReferenceCell.Paint());
+        // Turned by 0.25°, so that every edge direction enters the corner angles.
+        var (slots, num, area, code, crop) = inspection.Inspect(ReferenceCell.Paint("tilt"));
 
         Assert.Equal(0, (int)num[0].D);
         Assert.Equal(16, area.Length);
