@@ -91,8 +91,9 @@ public partial class HDevelopExport
     HOperatorSet.TupleGenConst(new HTuple(hv_d_ChangeBaiDian.TupleLength()), 0, out hv_FlagBaiDian);
 
     //检测区域
-    // Inspected area: the cell eroded by 31 (the edge band belongs to CheckEdge), without the exclusion zone DiffRect and without the
-    // corner cut-off DiffEdge, which comes in at full resolution and is halved first.
+    // Inspected area: the cell eroded by 31 (the edge band belongs to CheckEdge), without the
+    // exclusion zone DiffRect and without the corner cut-off DiffEdge, which comes in at full
+    // resolution and is halved first.
     ho_RegionInner.Dispose();
     HOperatorSet.ErosionRectangle1(ho_i_RegionInter2, out ho_RegionInner, 31, 31);
     {
