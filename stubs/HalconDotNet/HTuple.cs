@@ -107,7 +107,6 @@ namespace HalconDotNet
         }
         public HTuple this[HTuple index]
         {
-            get => this[(int)index.L(0)];
             set { Set((int)index.L(0), value.O(0)); }
         }
 

@@ -90,7 +90,6 @@ namespace HalconDotNet
             if (op == Op.Diff && (a.IsEmpty || b.IsEmpty)) return a;
             var rr = new List<int>(); var x1 = new List<int>(); var x2 = new List<int>();
             int i = 0, j = 0;
-            var tmp = new List<int>();
             while (i < a.R.Length || j < b.R.Length)
             {
                 int row;
