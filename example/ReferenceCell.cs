@@ -81,7 +81,7 @@ public static class ReferenceCell
                 Fill(rect, 110, 110, 110);
                 break;
             case "finger":
-                HOperatorSet.GenRectangle1(out rect, 326 + 44 * 40, 1200, 329 + 44 * 40, 1799);
+                HOperatorSet.GenRectangle1(out rect, 326 + 44 * 40, 1200, 329 + 44 * 40, 1599);
                 Fill(rect, 30, 40, 90);
                 break;
             case "stain":

@@ -729,7 +729,7 @@ public partial class HDevelopExport
             HOperatorSet.GenRectangle2(out ho_Rectangle, 300, 300, hv_Phi - ((new HTuple(90)).TupleRad()
                 ), 151, 1);
             // When the lines are not near vertical, the closing follows Phi. When they are near
-            // vertical, or Phi is empty, an axis-aligned 151x1 closing is used instead.
+            // vertical, or Phi is empty, an axis-aligned 301x1 closing is used instead.
             if ((int)(new HTuple(((hv_Phi.TupleAbs())).TupleLess((new HTuple(75)).TupleAtan()
                 ))) != 0)
             {
@@ -802,7 +802,7 @@ public partial class HDevelopExport
                 }
                 {
                     HObject ExpTmpOutVar_0;
-                    HOperatorSet.ClosingRectangle1(ho_RegionLineV, out ExpTmpOutVar_0, 151, 1);
+                    HOperatorSet.ClosingRectangle1(ho_RegionLineV, out ExpTmpOutVar_0, 301, 1);
                     ho_RegionLineV.Dispose();
                     ho_RegionLineV = ExpTmpOutVar_0;
                 }
@@ -840,7 +840,7 @@ public partial class HDevelopExport
             }
             {
                 HObject ExpTmpOutVar_0;
-                HOperatorSet.ClosingRectangle1(ho_RegionLineV, out ExpTmpOutVar_0, 151, 1);
+                HOperatorSet.ClosingRectangle1(ho_RegionLineV, out ExpTmpOutVar_0, 301, 1);
                 ho_RegionLineV.Dispose();
                 ho_RegionLineV = ExpTmpOutVar_0;
             }

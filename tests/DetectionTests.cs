@@ -15,11 +15,11 @@ public class LoadedInspection
         Lib.SetParam(sensitivity, Path.Combine(AppContext.BaseDirectory, "Param") + "/");
     }
 
-    public (int[] slotAreas, HTuple num, HTuple area, HTuple code, HObject crop) Inspect(HObject image)
+    public (int[] slotAreas, HTuple num, HTuple area, HTuple code, HObject crop, HObject defects) Inspect(HObject image)
     {
         Lib.Detection(image, out HObject defects, out HObject crop, out HTuple num, out HTuple area, out HTuple code);
         HOperatorSet.AreaCenter(defects, out HTuple slotArea, out HTuple row, out HTuple column);
-        return (Enumerable.Range(0, slotArea.Length).Select(i => slotArea[i].I).ToArray(), num, area, code, crop);
+        return (Enumerable.Range(0, slotArea.Length).Select(i => slotArea[i].I).ToArray(), num, area, code, crop, defects);
     }
 }
 
@@ -35,7 +35,7 @@ public class DetectionTests : IClassFixture<LoadedInspection>
     public void ReferenceCellRunsTheFullBranchAndReportsNothing()
     {
         // Turned by 0.25°, so that every edge direction enters the corner angles.
-        var (slots, num, area, code, crop) = inspection.Inspect(ReferenceCell.Paint("tilt"));
+        var (slots, num, area, code, crop, defects) = inspection.Inspect(ReferenceCell.Paint("tilt"));
 
         Assert.Equal(0, (int)num[0].D);
         Assert.Equal(16, area.Length);
@@ -53,7 +53,7 @@ public class DetectionTests : IClassFixture<LoadedInspection>
         HOperatorSet.ScaleImage(white, out HObject channel, 0.0, 255);
         HOperatorSet.Compose3(channel, channel, channel, out HObject image);
 
-        var (slots, num, area, code, crop) = inspection.Inspect(image);
+        var (slots, num, area, code, crop, defects) = inspection.Inspect(image);
 
         Assert.Equal(1, num[0].I);
         Assert.Equal(16, area.Length);
@@ -71,7 +71,7 @@ public class DetectionTests : IClassFixture<LoadedInspection>
     [InlineData("scratch", 8, 32, 40, true)]
     public void PaintedDefectIsReportedInItsSlotAndFlagsOnly(string defect, int slot, int firstFlag, int endFlag, bool flagged)
     {
-        var (slots, num, area, code, crop) = inspection.Inspect(ReferenceCell.Paint(defect));
+        var (slots, num, area, code, crop, defects) = inspection.Inspect(ReferenceCell.Paint(defect));
 
         for (int i = 0; i < 13; i++)
         {
@@ -81,12 +81,22 @@ public class DetectionTests : IClassFixture<LoadedInspection>
         int[] flags = SetFlags(code);
         Assert.Equal(flagged, flags.Length > 0);
         Assert.All(flags, f => Assert.InRange(f, firstFlag, endFlag - 1));
+        if (defect == "finger")
+        {
+            // The break lies on finger 40 (rows 2086..2089) and spans the gap, not a whole finger.
+            HOperatorSet.SelectObj(defects, out HObject broken, slot + 1);
+            HOperatorSet.SmallestRectangle1(broken, out HTuple row1, out HTuple col1, out HTuple row2, out HTuple col2);
+            Assert.InRange(row1.D, 2076, 2086);
+            Assert.InRange(row2.D, 2089, 2099);
+            Assert.InRange(col1.D, 1180, 1200);
+            Assert.InRange(col2.D, 1599, 1620);
+        }
     }
 
     [Fact]
     public void CropLiesAroundTheLargestDefect()
     {
-        var (slots, num, area, code, crop) = inspection.Inspect(ReferenceCell.Paint("stain"));
+        var (slots, num, area, code, crop, defects) = inspection.Inspect(ReferenceCell.Paint("stain"));
 
         HOperatorSet.GetImageSize(crop, out HTuple width, out HTuple height);
         Assert.True(width.I >= 201 && height.I >= 201);
