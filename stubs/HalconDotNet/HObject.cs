@@ -47,13 +47,6 @@ namespace HalconDotNet
             if (i < Items.Length && Items[i] is Image im) return im;
             throw new InvalidOperationException("HObject: object " + (i + 1) + " is no image");
         }
-        /// <summary>The union of all objects (regions or image domains).</summary>
-        internal Region UnionAll()
-        {
-            Region u = Region.Empty;
-            for (int i = 0; i < Items.Length; i++) u = Region.Union(u, RegionAt(i));
-            return u;
-        }
     }
 
     /// <summary>A byte image of 1 or 3 channels with a domain. Channel arrays are row-major, Width*Height.</summary>

@@ -193,7 +193,7 @@ namespace HalconDotNet
 
         public static void ReduceDomain(HObject image, HObject region, out HObject imageReduced)
         {
-            Region reg = region.UnionAll();
+            Region reg = UniteAll(region);
             imageReduced = MapImages(image, im => im.WithDomain(Region.Intersect(im.Domain, reg)));
         }
 
@@ -635,7 +635,7 @@ namespace HalconDotNet
         public static void OverpaintRegion(HObject image, HObject region, HTuple grayval, HTuple type)
         {
             if (type.Sv(0) != "fill") throw new NotSupportedException("OverpaintRegion: type " + type.Sv(0));
-            Region reg = region.UnionAll();
+            Region reg = UniteAll(region);
             for (int k = 0; k < image.Count; k++)
             {
                 Image im = image.ImageAt(k);

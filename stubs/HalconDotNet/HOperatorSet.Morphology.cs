@@ -65,20 +65,15 @@ namespace HalconDotNet
         public static void MoveRegion(HObject region, out HObject regionMoved, HTuple row, HTuple column)
         {
             int dr = (int)row.L(0), dc = (int)column.L(0);
-            var g = region.Regions();
-            var o = new object[g.Length];
-            for (int i = 0; i < g.Length; i++) o[i] = g[i].Translate(dr, dc);
-            regionMoved = new HObject(o);
+            regionMoved = MapRegions(region, g => g.Translate(dr, dc));
         }
 
         public static void ZoomRegion(HObject region, out HObject regionZoom, HTuple scaleWidth, HTuple scaleHeight)
         {
             double sc = scaleWidth.Dv(0), sr = scaleHeight.Dv(0);
-            var g = region.Regions();
-            var o = new object[g.Length];
-            for (int i = 0; i < g.Length; i++)
+            regionZoom = MapRegions(region, x =>
             {
-                var x = g[i]; var b = new Region.Builder();
+                var b = new Region.Builder();
                 for (int k = 0; k < x.RunCount; k++)
                 {
                     // Enlarging: pixel (r, c) covers [floor(r*s), ceil((r+1)*s)-1]; shrinking: it maps to floor(r*s).
@@ -87,33 +82,26 @@ namespace HalconDotNet
                     int c2 = sc < 1 ? (int)Math.Floor(x.C2[k] * sc) : (int)Math.Ceiling((x.C2[k] + 1) * sc) - 1;
                     for (int r = r1; r <= r2 && r < Region.FormatSize; r++) b.Add(r, c1, c2);
                 }
-                o[i] = b.ToRegion();
-            }
-            regionZoom = new HObject(o);
+                return b.ToRegion();
+            });
         }
 
         public static void ShapeTrans(HObject region, out HObject regionTrans, HTuple type)
         {
             string t = type.Sv(0);
             if (t != "convex" && t != "rectangle1") throw new ArgumentException("ShapeTrans: type " + t + " is not supported");
-            var g = region.Regions();
-            var o = new object[g.Length];
-            for (int i = 0; i < g.Length; i++)
+            regionTrans = MapRegions(region, x =>
             {
-                var x = g[i];
-                if (x.IsEmpty) o[i] = x;
-                else if (t == "convex") o[i] = Morph.ConvexHull(x);
-                else { x.BoundingBox(out int r1, out int c1, out int r2, out int c2); o[i] = Region.Rectangle(r1, c1, r2, c2); }
-            }
-            regionTrans = new HObject(o);
+                if (x.IsEmpty) return x;
+                if (t == "convex") return Morph.ConvexHull(x);
+                x.BoundingBox(out int r1, out int c1, out int r2, out int c2);
+                return Region.Rectangle(r1, c1, r2, c2);
+            });
         }
 
         public static void Skeleton(HObject region, out HObject skeleton)
         {
-            var g = region.Regions();
-            var o = new object[g.Length];
-            for (int i = 0; i < g.Length; i++) o[i] = Morph.Thin(g[i]);
-            skeleton = new HObject(o);
+            skeleton = MapRegions(region, Morph.Thin);
         }
 
         public static void PartitionRectangle(HObject region, out HObject partitioned, HTuple width, HTuple height)
@@ -149,12 +137,9 @@ namespace HalconDotNet
                 m[4] * m[8] - m[5] * m[7], m[2] * m[7] - m[1] * m[8], m[1] * m[5] - m[2] * m[4],
                 m[5] * m[6] - m[3] * m[8], m[0] * m[8] - m[2] * m[6], m[2] * m[3] - m[0] * m[5],
                 m[3] * m[7] - m[4] * m[6], m[1] * m[6] - m[0] * m[7], m[0] * m[4] - m[1] * m[3] };
-            var g = regions.Regions();
-            var o = new object[g.Length];
-            for (int i = 0; i < g.Length; i++)
+            transRegions = MapRegions(regions, x =>
             {
-                var x = g[i];
-                if (x.IsEmpty) { o[i] = x; continue; }
+                if (x.IsEmpty) return x;
                 x.BoundingBox(out int r1, out int c1, out int r2, out int c2);
                 int w = c2 - c1 + 1;
                 var bits = new bool[(r2 - r1 + 1) * w];
@@ -188,9 +173,8 @@ namespace HalconDotNet
                         else if (!on && start != int.MinValue) { b.Add(r, start, c - 1); start = int.MinValue; }
                     }
                 }
-                o[i] = b.ToRegion();
-            }
-            transRegions = new HObject(o);
+                return b.ToRegion();
+            });
         }
 
         /// <summary>Helpers of the morphology operators, kept apart from the other partial files.</summary>
@@ -212,12 +196,7 @@ namespace HalconDotNet
             internal static int Size(HTuple t) => (int)Math.Max(1, t.L(0));
 
             internal static HObject Each(HObject region, Func<Rows, Rows> f)
-            {
-                var g = region.Regions();
-                var o = new object[g.Length];
-                for (int i = 0; i < g.Length; i++) o[i] = g[i].IsEmpty ? g[i] : ToRegion(f(ToRows(g[i])));
-                return new HObject(o);
-            }
+                => MapRegions(region, g => g.IsEmpty ? g : ToRegion(f(ToRows(g))));
 
             internal static Rows ToRows(Region g)
             {

@@ -19,6 +19,14 @@ namespace HalconDotNet
             return new HObject(o);
         }
 
+        /// <summary>f applied to each object (a region, or an image standing for its domain).</summary>
+        private static HObject MapRegions(HObject o, Func<Region, Region> f)
+        {
+            var r = new object[o.Count];
+            for (int i = 0; i < r.Length; i++) r[i] = f(o.RegionAt(i));
+            return new HObject(r);
+        }
+
         /// <summary>Number of objects that vector arguments give: the longest tuple; 0 if one is empty.</summary>
         private static int VecCount(params HTuple[] t)
         {
@@ -234,23 +242,20 @@ namespace HalconDotNet
 
         public static void Union2(HObject region1, HObject region2, out HObject regionUnion)
         {
-            var u = UniteAll(region2); var r = new Region[region1.Count];
-            for (int i = 0; i < r.Length; i++) r[i] = Region.Union(region1.RegionAt(i), u);
-            regionUnion = Objs(r);
+            var u = UniteAll(region2);
+            regionUnion = MapRegions(region1, g => Region.Union(g, u));
         }
 
         public static void Intersection(HObject region1, HObject region2, out HObject regionIntersection)
         {
-            var u = UniteAll(region2); var r = new Region[region1.Count];
-            for (int i = 0; i < r.Length; i++) { var g = region1.RegionAt(i); r[i] = Region.Intersect(g, RowsOf(u, g)); }
-            regionIntersection = Objs(r);
+            var u = UniteAll(region2);
+            regionIntersection = MapRegions(region1, g => Region.Intersect(g, RowsOf(u, g)));
         }
 
         public static void Difference(HObject region, HObject sub, out HObject regionDifference)
         {
-            var u = UniteAll(sub); var r = new Region[region.Count];
-            for (int i = 0; i < r.Length; i++) { var g = region.RegionAt(i); r[i] = Region.Diff(g, RowsOf(u, g)); }
-            regionDifference = Objs(r);
+            var u = UniteAll(sub);
+            regionDifference = MapRegions(region, g => Region.Diff(g, RowsOf(u, g)));
         }
 
         /// <summary>Connected components by union-find over runs, in order of their first pixel.</summary>
@@ -302,10 +307,8 @@ namespace HalconDotNet
 
         public static void FillUp(HObject region, out HObject regionFillUp)
         {
-            var r = new Region[region.Count];
-            for (int i = 0; i < r.Length; i++)
+            regionFillUp = MapRegions(region, g =>
             {
-                var g = region.RegionAt(i);
                 g.BoundingBox(out int r1, out int c1, out int r2, out int c2);
                 var b = new Region.Builder();
                 for (int k = 0; k < g.RunCount; k++) b.Add(g.R[k], g.C1[k], g.C2[k]);
@@ -316,18 +319,15 @@ namespace HalconDotNet
                     if (h1 == r1 || h2 == r2 || hc1 == c1 || hc2 == c2) continue;
                     for (int k = 0; k < h.RunCount; k++) b.Add(h.R[k], h.C1[k], h.C2[k]);
                 }
-                r[i] = g.IsEmpty ? g : b.ToRegion();
-            }
-            regionFillUp = Objs(r);
+                return g.IsEmpty ? g : b.ToRegion();
+            });
         }
 
         public static void ClipRegion(HObject region, out HObject regionClipped, HTuple row1, HTuple column1, HTuple row2, HTuple column2)
         {
             int r1 = (int)Math.Max(row1.L(0), -1), c1 = (int)Math.Max(column1.L(0), -1);
             int r2 = (int)Math.Min(row2.L(0), Region.FormatSize), c2 = (int)Math.Min(column2.L(0), Region.FormatSize);
-            var r = new Region[region.Count];
-            for (int i = 0; i < r.Length; i++) r[i] = region.RegionAt(i).Clip(r1, c1, r2, c2);
-            regionClipped = Objs(r);
+            regionClipped = MapRegions(region, g => g.Clip(r1, c1, r2, c2));
         }
 
         // ---- features ---------------------------------------------------------------------------

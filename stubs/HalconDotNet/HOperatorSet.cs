@@ -81,13 +81,7 @@ namespace HalconDotNet
             }
         }
         private static HTuple ElemCompare(HTuple a, HTuple b, Func<int, bool> test)
-        {
-            if (a.n != b.n && a.n != 1 && b.n != 1) throw new InvalidOperationException("tuples of different length");
-            int len = a.n == 0 || b.n == 0 ? 0 : Math.Max(a.n, b.n);
-            var r = new long[len];
-            for (int i = 0; i < len; i++) r[i] = test(HTuple.CompareElem(a, a.n == 1 ? 0 : i, b, b.n == 1 ? 0 : i)) ? 1 : 0;
-            return HTuple.FromLongs(r);
-        }
+            => HTuple.Pairwise(a, b, (x, i, y, j) => (object)(test(HTuple.CompareElem(x, i, y, j)) ? 1L : 0L));
         public static void TupleGreaterElem(HTuple t1, HTuple t2, out HTuple greater) { greater = ElemCompare(t1, t2, c => c > 0); }
         public static void TupleGreaterEqualElem(HTuple t1, HTuple t2, out HTuple greatereq) { greatereq = ElemCompare(t1, t2, c => c >= 0); }
         public static void TupleSum(HTuple tuple, out HTuple sum)
@@ -98,16 +92,11 @@ namespace HalconDotNet
         public static void TupleDeg(HTuple rad, out HTuple deg) { deg = rad.TupleDeg(); }
         public static void TupleBand(HTuple t1, HTuple t2, out HTuple bAnd)
         {
-            if (t1.n != t2.n && t1.n != 1 && t2.n != 1) throw new InvalidOperationException("TupleBand: tuples of different length");
-            int len = t1.n == 0 || t2.n == 0 ? 0 : Math.Max(t1.n, t2.n);
-            var r = new long[len];
-            for (int i = 0; i < len; i++)
+            bAnd = HTuple.Pairwise(t1, t2, (a, i, b, j) =>
             {
-                int a = t1.n == 1 ? 0 : i, b = t2.n == 1 ? 0 : i;
-                if (!t1.IsInt(a) || !t2.IsInt(b)) throw new InvalidOperationException("TupleBand: integers expected");
-                r[i] = t1.L(a) & t2.L(b);
-            }
-            bAnd = HTuple.FromLongs(r);
+                if (!a.IsInt(i) || !b.IsInt(j)) throw new InvalidOperationException("TupleBand: integers expected");
+                return (object)(a.L(i) & b.L(j));
+            });
         }
         public static void TupleStrlen(HTuple t1, out HTuple length) { length = t1.TupleStrlen(); }
         public static void TupleStrFirstN(HTuple str, HTuple position, out HTuple substring) { substring = str.TupleSubstr(0, position); }

@@ -280,7 +280,7 @@ namespace HalconDotNet
             int best = 0; for (int i = 1; i < n; i++) if (CompareElem(this, i, this, best) < 0) best = i;
             return FromObjects(new[] { O(best) });
         }
-        private static HTuple Pairwise(HTuple a, HTuple b, Func<HTuple, int, HTuple, int, object> f)
+        internal static HTuple Pairwise(HTuple a, HTuple b, Func<HTuple, int, HTuple, int, object> f)
         {
             if (a.n == 0 || b.n == 0) return new HTuple();
             if (a.n != b.n && a.n != 1 && b.n != 1) throw new InvalidOperationException("HTuple: tuples of different length");
