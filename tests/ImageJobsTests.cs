@@ -1,5 +1,6 @@
 using HalconDotNet;
 using Xunit;
+using static Shapes;
 
 // Jobs that run the image operators: RemoveRegion, SmallImage, GetChipShape.
 public class ImageJobsTests
@@ -11,22 +12,10 @@ public class ImageJobsTests
         return image;
     }
 
-    private static HObject Rect(int r1, int c1, int r2, int c2)
-    {
-        HOperatorSet.GenRectangle1(out HObject rect, r1, c1, r2, c2);
-        return rect;
-    }
-
     private static int[] Box(HObject region)
     {
         HOperatorSet.SmallestRectangle1(region, out HTuple r1, out HTuple c1, out HTuple r2, out HTuple c2);
         return new[] { r1.I, c1.I, r2.I, c2.I };
-    }
-
-    private static int Area(HObject region)
-    {
-        HOperatorSet.AreaCenter(region, out HTuple area, out _, out _);
-        return area.I;
     }
 
     // A bright board with a dark neighbouring component inside the placement window. The horizontal

@@ -1,26 +1,14 @@
 using HalconDotNet;
 using Xunit;
+using static Shapes;
 
 public class RegionJobsTests
 {
-    private static HObject Rect(int r1, int c1, int r2, int c2)
-    {
-        HOperatorSet.GenRectangle1(out HObject r, r1, c1, r2, c2);
-        return r;
-    }
-
     private static HObject Join(params HObject[] parts)
     {
         HOperatorSet.GenEmptyObj(out HObject all);
         foreach (var p in parts) { HOperatorSet.ConcatObj(all, p, out HObject next); all = next; }
         return all;
-    }
-
-    private static int Area(HObject regions)
-    {
-        HOperatorSet.Union1(regions, out HObject u);
-        HOperatorSet.AreaCenter(u, out HTuple area, out _, out _);
-        return area.I;
     }
 
     private static int Overlap(HObject a, HObject b)

@@ -1,5 +1,6 @@
 using HalconDotNet;
 using Xunit;
+using static Shapes;
 
 // CheckZangBan on a synthetic dark-blue cell with print, called with half-scale inputs as Detection
 // hands them over. Coordinates below are half scale; the colour image is drawn at full scale.
@@ -7,13 +8,6 @@ public class ZangBanTests
 {
     static readonly int[] Blue = { 40, 70, 150 }, Dark = { 10, 20, 45 }, Purple = { 100, 40, 150 };
     static readonly int[] Silver = { 200, 200, 210 }, Whitish = { 170, 180, 200 };
-
-    static HObject Rect(HTuple r1, HTuple c1, HTuple r2, HTuple c2)
-    {
-        HOperatorSet.GenRectangle1(out HObject r, r1, c1, r2, c2);
-        HOperatorSet.Union1(r, out HObject u);
-        return u;
-    }
 
     static HObject Line(int r1, int c1, int r2, int c2)
     {
@@ -68,12 +62,6 @@ public class ZangBanTests
             out HObject e4, out HObject e5, 10, 30, 50, new HTuple(100).TupleConcat(5000), 5000, 40,
             30, 20, scalePar, num, out hsv, out flags);
         return new[] { e, ng, e1, e2, e3, e4, e5 };
-    }
-
-    static int Area(HObject region)
-    {
-        HOperatorSet.AreaCenter(region, out HTuple area, out HTuple row, out HTuple col);
-        return (int)area;
     }
 
     static int Overlap(HObject found, HObject half)
