@@ -125,9 +125,15 @@ public partial class HDevelopExport
             }
             {
                 HObject ExpTmpOutVar_0;
-                // RegionLines2 is added a second time after the opening and closing, so its thin
-                // pieces survive even though the 17 by 3 opening could have removed them. These
-                // added pieces are not limited to the placement region.
+                HOperatorSet.Intersection(ho_RegionLines2, ho_RegionMovedZoom, out ExpTmpOutVar_0);
+                ho_RegionLines2.Dispose();
+                ho_RegionLines2 = ExpTmpOutVar_0;
+            }
+            {
+                HObject ExpTmpOutVar_0;
+                // RegionLines2, cut to the halved placement region, is added a second time after
+                // the opening and closing, so its thin pieces survive even though the 17 by 3
+                // opening could have removed them.
                 HOperatorSet.Union2(ho_RegionLines1, ho_RegionLines2, out ExpTmpOutVar_0);
                 ho_RegionLines1.Dispose();
                 ho_RegionLines1 = ExpTmpOutVar_0;
@@ -472,10 +478,9 @@ public partial class HDevelopExport
                 ho_RegionLines1 = ExpTmpOutVar_0;
             }
             ho_ErosionRectangle.Dispose();
-            // Unlike the horizontal branch, the erosion is applied to the candidate region itself
-            // and not to RegionMoved. Intersecting it back therefore just gives the eroded
-            // candidates; pieces shorter than 11 rows disappear, and no placement edge is trimmed.
-            HOperatorSet.ErosionRectangle1(ho_RegionLines1, out ho_ErosionRectangle,
+            // The 1 by 11 erosion trims the placement region on its top and bottom edges, so
+            // bright edge pixels there are not taken as chip.
+            HOperatorSet.ErosionRectangle1(ho_RegionMoved, out ho_ErosionRectangle,
                 1, 11);
             {
                 HObject ExpTmpOutVar_0;

@@ -167,11 +167,20 @@ public partial class HDevelopExport
         "and", 0.5 * (hv_Column2 - hv_Column1), hv_Column2 - hv_Column1);
     ho_SortedRegions.Dispose();
     // The components are sorted by their first point, top row first. Selecting index 1 takes the
-    // line nearest the upper region edge.
+    // line nearest the upper region edge. Without a component the selection is an empty region,
+    // which leads to the fallback row below.
     HOperatorSet.SortRegion(ho_SelectedRegions, out ho_SortedRegions, "first_point",
         "true", "row");
+    HOperatorSet.CountObj(ho_SortedRegions, out hv_Number);
     ho_RegionDynThreshDark.Dispose();
-    HOperatorSet.SelectObj(ho_SortedRegions, out ho_RegionDynThreshDark, 1);
+    if ((int)(new HTuple(hv_Number.TupleGreater(0))) != 0)
+    {
+        HOperatorSet.SelectObj(ho_SortedRegions, out ho_RegionDynThreshDark, 1);
+    }
+    else
+    {
+        HOperatorSet.GenEmptyRegion(out ho_RegionDynThreshDark);
+    }
     {
         HObject ExpTmpOutVar_0;
         // Union1 makes the selection a single region, so the skeleton and AreaCenter yield one
@@ -325,10 +334,17 @@ public partial class HDevelopExport
     HOperatorSet.SortRegion(ho_SelectedRegions, out ho_SortedRegions, "first_point",
         "true", "row");
     // Selecting the last object after the ascending row sort takes the line nearest the lower
-    // region edge.
+    // region edge. Without a component the selection is an empty region, as on the upper side.
     HOperatorSet.CountObj(ho_SortedRegions, out hv_Number);
     ho_RegionDynThreshDark.Dispose();
-    HOperatorSet.SelectObj(ho_SortedRegions, out ho_RegionDynThreshDark, hv_Number);
+    if ((int)(new HTuple(hv_Number.TupleGreater(0))) != 0)
+    {
+        HOperatorSet.SelectObj(ho_SortedRegions, out ho_RegionDynThreshDark, hv_Number);
+    }
+    else
+    {
+        HOperatorSet.GenEmptyRegion(out ho_RegionDynThreshDark);
+    }
     {
         HObject ExpTmpOutVar_0;
         HOperatorSet.Union1(ho_RegionDynThreshDark, out ExpTmpOutVar_0);

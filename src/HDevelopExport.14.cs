@@ -786,7 +786,7 @@ public partial class HDevelopExport
                 // This mirrors the top edge with rows and columns swapped. Part1 is kept above the
                 // kink row and Part2 from the kink row down. The kink column is moved 2 pixels
                 // left onto the left boundary.
-                HOperatorSet.AngleLx(hv_RowLeftUp, hv_ColLeftUp, (hv_Row1_Chip + hv_Row) + 2,
+                HOperatorSet.AngleLx(hv_RowLeftUp, hv_ColLeftUp, hv_Row1_Chip + hv_Row,
                     (hv_Column1_Chip + hv_Column) - 2, out hv_Angle_short);
                 ho_RegionLeft.Dispose();
                 HOperatorSet.GenRectangle2(out ho_RegionLeft, hv_RowLeftUp, hv_ColLeftUp,
@@ -915,8 +915,8 @@ public partial class HDevelopExport
                 out hv_Column);
             if ((int)(new HTuple(hv_Area.TupleGreater(0))) != 0)
             {
-                // This mirrors the left edge. The first segment aims at the kink moved 2 columns
-                // right, but the second segment starts at the unshifted kink column.
+                // This mirrors the left edge. Both segments meet at the kink moved 2 columns
+                // right onto the right boundary.
                 HOperatorSet.AngleLx(hv_RowRightUp, hv_ColRightUp, hv_Row1_Chip + hv_Row,
                     (hv_Column1_Chip + hv_Column) + 2, out hv_Angle_short);
                 ho_RegionRight.Dispose();
@@ -928,7 +928,7 @@ public partial class HDevelopExport
                 HOperatorSet.AngleLx(hv_Row1_Chip + hv_Row, (hv_Column1_Chip + hv_Column) + 2,
                     hv_RowRightDown, hv_ColRightDown, out hv_Angle_short);
                 ho_RegionRight.Dispose();
-                HOperatorSet.GenRectangle2(out ho_RegionRight, hv_Row1_Chip + hv_Row, hv_Column1_Chip + hv_Column,
+                HOperatorSet.GenRectangle2(out ho_RegionRight, hv_Row1_Chip + hv_Row, (hv_Column1_Chip + hv_Column) + 2,
                     hv_Angle_short, 10000, 0.01);
                 ho_RegionPart2.Dispose();
                 HOperatorSet.ClipRegion(ho_RegionRight, out ho_RegionPart2, hv_Row1_Chip + hv_Row,

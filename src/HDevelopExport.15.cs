@@ -649,7 +649,7 @@ public partial class HDevelopExport
         }
         {
             HObject ExpTmpOutVar_0;
-            HOperatorSet.Union2(ho_RegionEdgeOut, ho_RegionClosing, out ExpTmpOutVar_0);
+            HOperatorSet.Union2(ho_RegionEdgeDevide, ho_RegionClosing, out ExpTmpOutVar_0);
             ho_RegionClosing.Dispose();
             ho_RegionClosing = ExpTmpOutVar_0;
         }

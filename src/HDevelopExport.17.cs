@@ -212,8 +212,8 @@ public partial class HDevelopExport
 			return;
 		}
 		ho_RegionEdge.Dispose();
-		// The edge is the part of the mask not covered by the body.
-		HOperatorSet.Difference(ho_RegionV, ho_RegionY, out ho_RegionEdge);
+		// The edge is the part of the mask not covered by the filled body.
+		HOperatorSet.Difference(ho_RegionV, ho_RegionFillUp, out ho_RegionEdge);
 		ho_Region.Dispose();
 		ho_RegionClosing.Dispose();
 		ho_RegionErosion.Dispose();

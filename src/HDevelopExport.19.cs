@@ -22,6 +22,7 @@ public partial class HDevelopExport
         HTuple hv_RowH1 = null, hv_ColH1 = null, hv_RowH2 = null;
         HTuple hv_ColH2 = null, hv_RowV1 = null, hv_ColV1 = null;
         HTuple hv_RowV2 = null, hv_ColV2 = null;
+        HTuple hv_AreaH1 = null, hv_AreaH2 = null, hv_AreaV1 = null;
         HTuple hv_CrossRow = new HTuple(), hv_CrossColumn = new HTuple();
         HTuple hv_IsOverlapping = new HTuple(), hv_CornerArea = new HTuple();
         HTuple hv_CornerRow = new HTuple(), hv_CornerColumn = new HTuple();
@@ -40,18 +41,18 @@ public partial class HDevelopExport
         // serves as a point on the line, away from the rounded or corner-joined line end.
         HOperatorSet.ClipRegion(ho_LineH, out ho_RegionClipped, hv_Row1, hv_Column1 + 30,
             hv_Row2, hv_Column1 + 30);
-        HOperatorSet.AreaCenter(ho_RegionClipped, out hv_Area, out hv_RowH1, out hv_ColH1);
+        HOperatorSet.AreaCenter(ho_RegionClipped, out hv_AreaH1, out hv_RowH1, out hv_ColH1);
         ho_RegionClipped.Dispose();
         HOperatorSet.ClipRegion(ho_LineH, out ho_RegionClipped, hv_Row1, hv_Column2 - 30,
             hv_Row2, hv_Column2 - 30);
-        HOperatorSet.AreaCenter(ho_RegionClipped, out hv_Area, out hv_RowH2, out hv_ColH2);
+        HOperatorSet.AreaCenter(ho_RegionClipped, out hv_AreaH2, out hv_RowH2, out hv_ColH2);
         //vertical line: sample points near both ends
         HOperatorSet.SmallestRectangle1(ho_LineV, out hv_Row1, out hv_Column1, out hv_Row2,
             out hv_Column2);
         ho_RegionClipped.Dispose();
         HOperatorSet.ClipRegion(ho_LineV, out ho_RegionClipped, hv_Row1 + 30, hv_Column1,
             hv_Row1 + 30, hv_Column2);
-        HOperatorSet.AreaCenter(ho_RegionClipped, out hv_Area, out hv_RowV1, out hv_ColV1);
+        HOperatorSet.AreaCenter(ho_RegionClipped, out hv_AreaV1, out hv_RowV1, out hv_ColV1);
         ho_RegionClipped.Dispose();
         // The lower end is sampled 24 pixels from the bottom while the other three samples use 30,
         // so the vertical line is not sampled symmetrically.
@@ -60,8 +61,9 @@ public partial class HDevelopExport
         HOperatorSet.AreaCenter(ho_RegionClipped, out hv_Area, out hv_RowV2, out hv_ColV2);
         // An empty clip makes AreaCenter return a zero area with no usable centroid, so the
         // intersection is skipped and the output keeps 0.
-        if ((int)((new HTuple((new HTuple(hv_ColH2.TupleLength())).TupleGreater(0))).TupleAnd(
-            new HTuple((new HTuple(hv_RowV2.TupleLength())).TupleGreater(0)))) != 0)
+        if ((int)((new HTuple((new HTuple(hv_AreaH1.TupleGreater(0))).TupleAnd(new HTuple(hv_AreaH2.TupleGreater(
+            0))))).TupleAnd((new HTuple(hv_AreaV1.TupleGreater(0))).TupleAnd(new HTuple(hv_Area.TupleGreater(
+            0))))) != 0)
         {
             //crossing point of both lines must lie on the printed corner
             HOperatorSet.IntersectionLines(hv_RowH1, hv_ColH1, hv_RowH2, hv_ColH2, hv_RowV1,

@@ -186,9 +186,9 @@ public partial class HDevelopExport
           hv_ROW0 = hv_Row.TupleSelect(hv_Selected.TupleSelect(0));
           hv_Column0 = hv_Column.TupleSelect(hv_Selected.TupleSelect(0));
           hv_ROW1 = hv_Row.TupleSelect(hv_Selected.TupleSelect((new HTuple(hv_Selected.TupleLength()
-              )) - 1) - 1);
+              )) - 1));
           hv_Column1 = hv_Column.TupleSelect(hv_Selected.TupleSelect((new HTuple(hv_Selected.TupleLength()
-              )) - 1) - 1);
+              )) - 1));
           hv_ROW2 = hv_Row.TupleSelect(hv_Selected.TupleSelect(((new HTuple(hv_Selected.TupleLength()
               )) - 1) / 2));
           hv_Column2 = hv_Column.TupleSelect(hv_Selected.TupleSelect(((new HTuple(hv_Selected.TupleLength()

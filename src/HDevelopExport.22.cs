@@ -344,8 +344,8 @@ public partial class HDevelopExport
 			}
 		}
 		// With orientation 0, GenRegionHline gives vertical lines, here at columns 10, 90, 170,
-		// ... The range is bounded by the image height, not the width.
-		HOperatorSet.TupleGenSequence(10, hv_Height, 80, out hv_Sequence);
+		// ... up to the image width.
+		HOperatorSet.TupleGenSequence(10, hv_Width, 80, out hv_Sequence);
 		HOperatorSet.TupleGenConst(new HTuple(hv_Sequence.TupleLength()), (new HTuple(0)).TupleRad(),
 			out hv_Orientations);
 		ho_Lines.Dispose();

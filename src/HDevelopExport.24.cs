@@ -182,9 +182,9 @@ public partial class HDevelopExport
                         hv_RowBegin = hv_Row1.TupleSelect(hv_Indices.TupleSelect(0));
                         hv_ColBegin = hv_Column1.TupleSelect(hv_Indices.TupleSelect(0));
                         hv_RowEnd = hv_Row1.TupleSelect(hv_Indices.TupleSelect(
-                            new HTuple(hv_Indices.TupleLength()) - 1) - 1);
+                            new HTuple(hv_Indices.TupleLength()) - 1));
                         hv_ColEnd = hv_Column1.TupleSelect(hv_Indices.TupleSelect(
-                            new HTuple(hv_Indices.TupleLength()) - 1) - 1);
+                            new HTuple(hv_Indices.TupleLength()) - 1));
                         hv_RowMid = hv_Row1.TupleSelect(hv_Indices.TupleSelect(
                             (new HTuple(hv_Indices.TupleLength()) - 1) / 2));
                         hv_ColMid = hv_Column1.TupleSelect(hv_Indices.TupleSelect(

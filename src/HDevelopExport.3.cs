@@ -293,7 +293,7 @@ public partial class HDevelopExport
 					}
 					else
 					{
-						hv_o_TDetectCode = 1;
+						hv_TNum = 1;
 						ho_OutDefect1.Dispose();
 						HOperatorSet.GenEmptyObj(out ho_OutDefect1);
 						ho_OutDefect10.Dispose();

@@ -407,10 +407,11 @@ public partial class HDevelopExport
         HOperatorSet.SmallestCircle(ho_ConnectedRegions, out hv_Row, out hv_Column, out hv_Radius);
         if ((int)((new HTuple(((hv_Radius.TupleMax())).TupleGreater(1.5))).TupleAnd(1)) != 0)
         {
-            // Every component whose radius is within 0.00001 of the maximum is kept, so a tie
-            // yields more than one centre.
+            // Of the components whose radius is within 0.00001 of the maximum, the first is
+            // cropped, as the domain takes one region.
             HOperatorSet.TupleGreaterEqualElem(hv_Radius, (hv_Radius.TupleMax()) - 0.00001, out hv_Beyond);
             HOperatorSet.TupleFind(hv_Beyond, 1, out hv_BeyondV);
+            hv_BeyondV = hv_BeyondV.TupleSelect(0);
             hv_Row = hv_Row.TupleSelect(hv_BeyondV);
             hv_Column = hv_Column.TupleSelect(hv_BeyondV);
             hv_Radius = hv_Radius.TupleSelect(hv_BeyondV);

@@ -273,8 +273,8 @@ public partial class HDevelopExport
 		        // overwriting any earlier file.
 		        HOperatorSet.WriteTuple(hv_BeltPar_COPY_INP_TMP, "BeltPar.tup");
 		    }
-		    // HalfWidth is always Height times the ratio, in both branches. With Height 1000 and
-		    // ratio 0.5 it is 500, so the erosion mask below is 1000 long.
+		    // HalfWidth is Height times the ratio; the horizontal branch uses Width instead. With
+		    // Height 1000 and ratio 0.5 it is 500, so the erosion mask below is 1000 long.
 		    hv_HalfWidth = hv_Height * (hv_BeltPar_COPY_INP_TMP.TupleSelect(2));
 		    // Angles strictly between 45 and 135 degrees select the vertical branch. Exactly 45 or
 		    // 135 degrees falls through to the later tests.
@@ -497,9 +497,10 @@ public partial class HDevelopExport
 		        (new HTuple(-45)).TupleRad())))) != 0)
 		    {
 		        ho_RegionOpening.Dispose();
-		        // This horizontal branch uses 0.9*Height as the run width, not Width.
+		        // On the full-size region, only horizontal runs covering 90% of the image width are
+		        // kept.
 		        HOperatorSet.OpeningRectangle1(ho_Region_COPY_INP_TMP, out ho_RegionOpening, 
-		            0.9 * hv_Height, 1);
+		            0.9 * hv_Width, 1);
 		        {
 		            HObject ExpTmpOutVar_0;
 		            HOperatorSet.Connection(ho_RegionOpening, out ExpTmpOutVar_0);
@@ -523,6 +524,8 @@ public partial class HDevelopExport
 		        ho_RegionDilation2.Dispose();
 		        HOperatorSet.DilationRectangle1(ho_RegionNormalLine, out ho_RegionDilation2, 
 		            1, 101);
+		        // The ratio of a horizontal belt is relative to the image width.
+		        hv_HalfWidth = hv_Width * (hv_BeltPar_COPY_INP_TMP.TupleSelect(2));
 		        ho_ErodedImg.Dispose();
 		        HOperatorSet.ErosionRectangle1(ho_Image, out ho_ErodedImg, 2 * hv_HalfWidth, 1);
 		        ho_Difference.Dispose();

@@ -46,12 +46,21 @@ public class DetectionTests : IClassFixture<LoadedInspection>
         Assert.Empty(SetFlags(code));
     }
 
-    [Fact]
-    public void AllWhiteImageTakesTheNoEdgeBranch()
+    // All white has no cell; a plain cell without lines has no edge rows. Both are reported in
+    // TNum[0] and give the default areas.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ImageWithoutCellOrEdgeRowsTakesTheNoEdgeBranch(bool plainCell)
     {
         HOperatorSet.GenImageConst(out HObject white, "byte", 5120, 5120);
-        HOperatorSet.ScaleImage(white, out HObject channel, 0.0, 255);
-        HOperatorSet.Compose3(channel, channel, channel, out HObject image);
+        HObject[] channels = new HObject[3];
+        for (int c = 0; c < 3; c++)
+        {
+            HOperatorSet.ScaleImage(white, out channels[c], 0.0, 255);
+            if (plainCell) HOperatorSet.OverpaintRegion(channels[c], Shapes.Rect(300, 300, 4799, 4799), new[] { 30, 40, 90 }[c], "fill");
+        }
+        HOperatorSet.Compose3(channels[0], channels[1], channels[2], out HObject image);
 
         var (slots, num, area, code, crop, defects) = inspection.Inspect(image);
 

@@ -131,4 +131,27 @@ public class RegionJobsTests
         HOperatorSet.SmallestRectangle1(band, out r1, out _, out r2, out _);
         Assert.Equal(new[] { 200, 202 }, new[] { r1.I, r2.I });
     }
+
+    // Three short thin pieces of an arc (radius 400 round (600, 600), at 10, 40 and 70 degrees):
+    // the circle through the first, middle and last piece fills the arc between them.
+    [Fact]
+    public void FillRegionLineFitsTheArcThroughTheFirstMiddleAndLastPiece()
+    {
+        var lib = new HDevelopExport();
+        HObject line = Join();
+        foreach (double a in new[] { 10.0, 40.0, 70.0 })
+        {
+            double t = a * System.Math.PI / 180;
+            HOperatorSet.GenRectangle2(out HObject piece, 600 - 400 * System.Math.Cos(t), 600 + 400 * System.Math.Sin(t), -t, 10, 1.5);
+            line = Join(line, piece);
+        }
+        HOperatorSet.Union1(line, out line);
+        HObject at25 = Rect(236, 768, 238, 770), at55 = Rect(369, 926, 371, 928);
+
+        lib.fill_region_line(line, out HObject band, 200);
+        Assert.True(Overlap(band, at25) > 0 && Overlap(band, at55) > 0);
+
+        lib.fill_region_line_COPY_1(line, out band, 200);
+        Assert.True(Overlap(band, at25) > 0 && Overlap(band, at55) > 0);
+    }
 }
