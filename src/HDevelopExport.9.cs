@@ -408,7 +408,7 @@ public partial class HDevelopExport
 		        HOperatorSet.Connection(ho_Difference, out ho_ConnectedRegions3);
 		        HOperatorSet.CountObj(ho_ConnectedRegions3, out hv_Number1);
 		        ho_SelectedRegions3.Dispose();
-		        HOperatorSet.GenEmptyObj(out ho_SelectedRegions3);
+		        HOperatorSet.GenEmptyRegion(out ho_SelectedRegions3);
 		        HTuple end_val96 = hv_Number1;
 		        HTuple step_val96 = 1;
 		        // The HALCON index is 1-based, and the loop runs from 1 to the count inclusive.
@@ -613,7 +613,7 @@ public partial class HDevelopExport
 		        HOperatorSet.Connection(ho_Difference, out ho_ConnectedRegions3);
 		        HOperatorSet.CountObj(ho_ConnectedRegions3, out hv_Number1);
 		        ho_SelectedRegions3.Dispose();
-		        HOperatorSet.GenEmptyObj(out ho_SelectedRegions3);
+		        HOperatorSet.GenEmptyRegion(out ho_SelectedRegions3);
 		        HTuple end_val180 = hv_Number1;
 		        HTuple step_val180 = 1;
 		        for (hv_IndexNumber = 1; hv_IndexNumber.Continue(end_val180, step_val180); hv_IndexNumber = hv_IndexNumber.TupleAdd(step_val180))

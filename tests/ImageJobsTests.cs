@@ -208,13 +208,16 @@ public class ImageJobsTests
         Assert.Equal(5 * 560, Area(covered));
     }
 
-    // A tall 1000 x 2000 image: an 800-wide cell crossed by two horizontal belts. With the angle 0
-    // and the ratio 0.1 of the width, the kept centre is the cell's columns, so the belt region is
-    // the belts outside the cell and none of the cell.
-    [Fact]
-    public void RemoveBelt_HorizontalBeltsOnATallImageLeaveTheCell()
+    // A tall 1000 x 2000 image: a cell crossed by two horizontal belts. With the angle 0 and the
+    // ratio 0.1 of the width, the kept centre is columns 100-899, so the belt region is the belts
+    // outside the cell and none of the cell. A wider cell reaches into the cut belt ends; its side
+    // edges above and below the belts restore it there.
+    [Theory]
+    [InlineData(100, 899)]
+    [InlineData(60, 939)]
+    public void RemoveBelt_HorizontalBeltsOnATallImageLeaveTheCell(int left, int right)
     {
-        HObject cell = Rect(200, 100, 1799, 899);
+        HObject cell = Rect(200, left, 1799, right);
         HObject belts = Rect(new HTuple(900).TupleConcat(1100), 0, new HTuple(939).TupleConcat(1139), 999);
         HOperatorSet.Union2(cell, belts, out HObject part);
 
