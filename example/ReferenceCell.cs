@@ -7,7 +7,8 @@ using HalconDotNet;
 public static class ReferenceCell
 {
     /// <summary>The reference cell, with one defect when named: chip (崩边缺角), blob (脱晶),
-    /// finger (断栅), stain (脏污), scratch (划痕); or, for "tilt", turned by 0.25°.</summary>
+    /// finger (断栅), stain (脏污), scratch (划痕), busbar (a notch in a busbar, 断栅), dimfinger (a
+    /// dim patch over a piece of the top finger, 断栅); or, for "tilt", turned by 0.25°.</summary>
     public static HObject Paint(string defect = null)
     {
         HOperatorSet.GenImageConst(out HObject red, "byte", 5120, 5120);
@@ -87,6 +88,14 @@ public static class ReferenceCell
             case "stain":
                 HOperatorSet.GenCircle(out rect, 2417.5, 2300, 15);
                 Fill(rect, 10, 12, 20);
+                break;
+            case "busbar":
+                HOperatorSet.GenRectangle1(out rect, 2010, 1940, 2017, 1949);
+                Fill(rect, 30, 40, 90);
+                break;
+            case "dimfinger":
+                HOperatorSet.GenRectangle1(out rect, 300, 2000, 379, 2019);
+                Fill(rect, 20, 30, 80);
                 break;
             case "scratch":
                 HOperatorSet.GenRectangle2(out rect, 3000, 1400, 0.5, 300, 1.5);

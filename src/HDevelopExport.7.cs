@@ -1092,6 +1092,12 @@ public partial class HDevelopExport
                     ho_RegionDifference4.Dispose();
                     ho_RegionDifference4 = ExpTmpOutVar_0;
                 }
+                {
+                    HObject ExpTmpOutVar_0;
+                    HOperatorSet.Union2(ho_RegionDuanJing, ho_RegionDifference4, out ExpTmpOutVar_0);
+                    ho_RegionDuanJing.Dispose();
+                    ho_RegionDuanJing = ExpTmpOutVar_0;
+                }
             }
         }
         ho_GrayImage1.Dispose();
@@ -1278,7 +1284,7 @@ public partial class HDevelopExport
         ho_RegionClosing8.Dispose();
         HOperatorSet.ClosingRectangle1(ho_RegionOpening7, out ho_RegionClosing8, 11, 1);
         ho_RegionUnion3.Dispose();
-        HOperatorSet.Union2(ho_RegionClosing8, ho_RegionClosing8, out ho_RegionUnion3);
+        HOperatorSet.Union2(ho_RegionClosing7, ho_RegionClosing8, out ho_RegionUnion3);
         ho_RegionOpening8.Dispose();
         // The 7x7 opening of the closed material, minus the material itself, gives small holes
         // inside solid areas. Every component of those holes is added, grown 2x4 and doubled to

@@ -2871,7 +2871,7 @@ public partial class HDevelopExport
       }
       ho_ImageReduced.Dispose();
       // This reduced image is used only if CuShan[14] is disabled; if that branch runs, it
-      // replaces ImageReduced with the top-hat image, and CuShan[15] then reads that instead.
+      // replaces ImageReduced with the scaled opening, and CuShan[15] then reads that instead.
       HOperatorSet.ReduceDomain(ho_ImageMean2, ho_RegionInner, out ho_ImageReduced);
       hv_i_Temp = hv_d_ChangeCuShan.TupleSelect(14);
       if ((int)(new HTuple(hv_i_Temp.TupleGreater(0.001))) != 0)

@@ -76,6 +76,12 @@ public class DetectionTests : IClassFixture<LoadedInspection>
     [InlineData("blob", 4, 56, 72, false)]
     // A gap in a finger is a break (断栅, flag 80) and reads as faint print (虚印, 88..95) too.
     [InlineData("finger", 9, 80, 96, true)]
+    // A notch through most of a busbar's width, too short for the dark-in-white check, is a hole
+    // in the busbar material; it shows in the break slot only.
+    [InlineData("busbar", 9, 80, 96, false)]
+    // A dim piece of the top finger with no bright pixel near it is reported over the outer
+    // line's whole band, not only where the finger is missing.
+    [InlineData("dimfinger", 9, 80, 96, true)]
     [InlineData("stain", 1, 8, 16, true)]
     [InlineData("scratch", 8, 32, 40, true)]
     public void PaintedDefectIsReportedInItsSlotAndFlagsOnly(string defect, int slot, int firstFlag, int endFlag, bool flagged)
@@ -99,6 +105,13 @@ public class DetectionTests : IClassFixture<LoadedInspection>
             Assert.InRange(row2.D, 2089, 2099);
             Assert.InRange(col1.D, 1180, 1200);
             Assert.InRange(col2.D, 1599, 1620);
+        }
+        if (defect == "dimfinger")
+        {
+            // The finger is painted on rows 326..329; the line's band starts two rows above.
+            HOperatorSet.SelectObj(defects, out HObject broken, slot + 1);
+            HOperatorSet.SmallestRectangle1(broken, out HTuple row1, out HTuple col1, out HTuple row2, out HTuple col2);
+            Assert.InRange(row1.D, 320, 325);
         }
     }
 
