@@ -1,5 +1,5 @@
 // The library's one short example: the host's part. Run from the project root:
-//   dotnet run --project example [chip|blob|finger|stain|scratch|busbar|dimfinger|tilt]
+//   dotnet run --project example [chip|blob|finger|stain|scratch|busbar|dimfinger|thickline|tilt]
 using System;
 using HalconDotNet;
 

@@ -8,7 +8,8 @@ public static class ReferenceCell
 {
     /// <summary>The reference cell, with one defect when named: chip (崩边缺角), blob (脱晶),
     /// finger (断栅), stain (脏污), scratch (划痕), busbar (a notch in a busbar, 断栅), dimfinger (a
-    /// dim patch over a piece of the top finger, 断栅); or, for "tilt", turned by 0.25°.</summary>
+    /// dim patch over a piece of the top finger, 断栅), thickline (a piece of the left frame line
+    /// widened to 14 px, 粗栅); or, for "tilt", turned by 0.25°.</summary>
     public static HObject Paint(string defect = null)
     {
         HOperatorSet.GenImageConst(out HObject red, "byte", 5120, 5120);
@@ -96,6 +97,10 @@ public static class ReferenceCell
             case "dimfinger":
                 HOperatorSet.GenRectangle1(out rect, 300, 2000, 379, 2019);
                 Fill(rect, 20, 30, 80);
+                break;
+            case "thickline":
+                HOperatorSet.GenRectangle1(out rect, 2000, 322, 2099, 335);
+                Fill(rect, 235, 235, 235);
                 break;
             case "scratch":
                 HOperatorSet.GenRectangle2(out rect, 3000, 1400, 0.5, 300, 1.5);

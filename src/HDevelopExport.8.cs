@@ -289,9 +289,9 @@ public partial class HDevelopExport
       //粗栅
       hv_i_Temp = hv_d_ChangeCuShan.TupleSelect(0);
       // Pattern used by every check: the scale value multiplies a base threshold (capped at 255),
-      // the candidate pixels are cleaned up, and if any area remains it is zoomed by 4 back to the
-      // ImageGray4 grid, merged into the output and the matching flag is set. For example, a scale
-      // of 0.9 here gives a threshold of 225.
+      // the candidate pixels are cleaned up, and if any area remains it is zoomed back to the
+      // ImageGray4 grid (by 4 from the quarter grid), merged into the output and the matching flag
+      // is set. For example, a scale of 0.9 here gives a threshold of 225.
       if ((int)(new HTuple(hv_i_Temp.TupleGreater(0.001))) != 0)
       {
           ho_Region.Dispose();
@@ -2861,7 +2861,8 @@ public partial class HDevelopExport
       //边缘
       ho_RegionInner.Dispose();
       // The border strip is RegionV's 29-eroded area minus its 41x1 erosion, which leaves about 20
-      // columns along the left and right edges.
+      // columns along the left and right edges. It and the images thresholded in it are at
+      // ImageGray4's scale, so the CuShan[14] and [15] results are zoomed by 1, not 4.
       HOperatorSet.ErosionRectangle1(ho_Rectangle, out ho_RegionInner, 41, 1);
       {
           HObject ExpTmpOutVar_0;
@@ -2914,7 +2915,7 @@ public partial class HDevelopExport
           {
               {
                   HObject ExpTmpOutVar_0;
-                  HOperatorSet.ZoomRegion(ho_Region, out ExpTmpOutVar_0, 4, 4);
+                  HOperatorSet.ZoomRegion(ho_Region, out ExpTmpOutVar_0, 1, 1);
                   ho_Region.Dispose();
                   ho_Region = ExpTmpOutVar_0;
               }
@@ -2966,7 +2967,7 @@ public partial class HDevelopExport
           {
               {
                   HObject ExpTmpOutVar_0;
-                  HOperatorSet.ZoomRegion(ho_Region, out ExpTmpOutVar_0, 4, 4);
+                  HOperatorSet.ZoomRegion(ho_Region, out ExpTmpOutVar_0, 1, 1);
                   ho_Region.Dispose();
                   ho_Region = ExpTmpOutVar_0;
               }

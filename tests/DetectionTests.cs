@@ -82,6 +82,8 @@ public class DetectionTests : IClassFixture<LoadedInspection>
     // A dim piece of the top finger with no bright pixel near it is reported over the outer
     // line's whole band, not only where the finger is missing.
     [InlineData("dimfinger", 9, 80, 96, true)]
+    // A piece of the left frame line widened to 14 px is thick print (粗栅, edge flags 110, 111).
+    [InlineData("thickline", 5, 96, 112, true)]
     [InlineData("stain", 1, 8, 16, true)]
     [InlineData("scratch", 8, 32, 40, true)]
     public void PaintedDefectIsReportedInItsSlotAndFlagsOnly(string defect, int slot, int firstFlag, int endFlag, bool flagged)
@@ -112,6 +114,16 @@ public class DetectionTests : IClassFixture<LoadedInspection>
             HOperatorSet.SelectObj(defects, out HObject broken, slot + 1);
             HOperatorSet.SmallestRectangle1(broken, out HTuple row1, out HTuple col1, out HTuple row2, out HTuple col2);
             Assert.InRange(row1.D, 320, 325);
+        }
+        if (defect == "thickline")
+        {
+            // The piece is painted on rows 2000..2099, columns 322..335, at the left border.
+            HOperatorSet.SelectObj(defects, out HObject thick, slot + 1);
+            HOperatorSet.SmallestRectangle1(thick, out HTuple row1, out HTuple col1, out HTuple row2, out HTuple col2);
+            Assert.InRange(row1.D, 1990, 2000);
+            Assert.InRange(row2.D, 2099, 2110);
+            Assert.InRange(col1.D, 314, 322);
+            Assert.InRange(col2.D, 329, 345);
         }
     }
 
