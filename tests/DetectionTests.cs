@@ -98,11 +98,11 @@ public class DetectionTests : IClassFixture<LoadedInspection>
         int[] flags = SetFlags(code);
         Assert.Equal(flagged, flags.Length > 0);
         Assert.All(flags, f => Assert.InRange(f, firstFlag, endFlag - 1));
+        HOperatorSet.SelectObj(defects, out HObject found, slot + 1);
+        HOperatorSet.SmallestRectangle1(found, out HTuple row1, out HTuple col1, out HTuple row2, out HTuple col2);
         if (defect == "finger")
         {
             // The break lies on finger 40 (rows 2086..2089) and spans the gap, not a whole finger.
-            HOperatorSet.SelectObj(defects, out HObject broken, slot + 1);
-            HOperatorSet.SmallestRectangle1(broken, out HTuple row1, out HTuple col1, out HTuple row2, out HTuple col2);
             Assert.InRange(row1.D, 2076, 2086);
             Assert.InRange(row2.D, 2089, 2099);
             Assert.InRange(col1.D, 1180, 1200);
@@ -111,15 +111,11 @@ public class DetectionTests : IClassFixture<LoadedInspection>
         if (defect == "dimfinger")
         {
             // The finger is painted on rows 326..329; the line's band starts two rows above.
-            HOperatorSet.SelectObj(defects, out HObject broken, slot + 1);
-            HOperatorSet.SmallestRectangle1(broken, out HTuple row1, out HTuple col1, out HTuple row2, out HTuple col2);
             Assert.InRange(row1.D, 320, 325);
         }
         if (defect == "thickline")
         {
             // The piece is painted on rows 2000..2099, columns 322..335, at the left border.
-            HOperatorSet.SelectObj(defects, out HObject thick, slot + 1);
-            HOperatorSet.SmallestRectangle1(thick, out HTuple row1, out HTuple col1, out HTuple row2, out HTuple col2);
             Assert.InRange(row1.D, 1990, 2000);
             Assert.InRange(row2.D, 2099, 2110);
             Assert.InRange(col1.D, 314, 322);
