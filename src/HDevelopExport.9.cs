@@ -273,8 +273,9 @@ public partial class HDevelopExport
 		        // overwriting any earlier file.
 		        HOperatorSet.WriteTuple(hv_BeltPar_COPY_INP_TMP, "BeltPar.tup");
 		    }
-		    // HalfWidth is Height times the ratio; the horizontal branch uses Width instead. With
-		    // Height 1000 and ratio 0.5 it is 500, so the erosion mask below is 1000 long.
+		    // HalfWidth is Height times the ratio. With Height 1000 and ratio 0.5 it is 500, so the
+		    // vertical branch's erosion mask is 1000 long; the horizontal branch, whose ratio is
+		    // relative to the width, sizes its mask from Width instead.
 		    hv_HalfWidth = hv_Height * (hv_BeltPar_COPY_INP_TMP.TupleSelect(2));
 		    // Angles strictly between 45 and 135 degrees select the vertical branch. Exactly 45 or
 		    // 135 degrees falls through to the later tests.
@@ -524,10 +525,8 @@ public partial class HDevelopExport
 		        ho_RegionDilation2.Dispose();
 		        HOperatorSet.DilationRectangle1(ho_RegionNormalLine, out ho_RegionDilation2, 
 		            1, 101);
-		        // The ratio of a horizontal belt is relative to the image width.
-		        hv_HalfWidth = hv_Width * (hv_BeltPar_COPY_INP_TMP.TupleSelect(2));
 		        ho_ErodedImg.Dispose();
-		        HOperatorSet.ErosionRectangle1(ho_Image, out ho_ErodedImg, 2 * hv_HalfWidth, 1);
+		        HOperatorSet.ErosionRectangle1(ho_Image, out ho_ErodedImg, 2 * hv_Width * (hv_BeltPar_COPY_INP_TMP.TupleSelect(2)), 1);
 		        ho_Difference.Dispose();
 		        // Unlike the vertical branch, the difference here is taken from the strip itself,
 		        // not from a 51-wide band.
