@@ -1501,7 +1501,7 @@ public partial class HDevelopExport
           ho_ImageOpening.Dispose();
           HOperatorSet.GrayOpeningRect(ho_ImageClosing4, out ho_ImageOpening, 5, 1);
           // Threshold = max(135, min(255, Intensity + d_Temp * 0.4 * scale)). hv_Intensity is the
-          // central mean from line 556, or the deep-interior mean if the CuShan[8] branch ran. For
+          // central mean measured on RegionMeasure, or the deep-interior mean if the CuShan[8] branch ran. For
           // example, 130 + 135 * 0.4 = 184.
           hv_d_Intensity = hv_d_Temp * 0.4 * hv_d_JieDian;
           ho_Region.Dispose();
@@ -2383,7 +2383,7 @@ public partial class HDevelopExport
               ho_Region = ExpTmpOutVar_0;
           }
           ho_RegionInner.Dispose();
-          // RegionZoom is the quarter-scale RegionV from line 1758, so this gives the 31x31 inner
+          // RegionZoom is the quarter-scale RegionV zoomed above, so this gives the 31x31 inner
           // area on the ImageZoom2 grid.
           HOperatorSet.ErosionRectangle1(ho_RegionZoom, out ho_RegionInner, 31, 31);
           {
@@ -2772,7 +2772,7 @@ public partial class HDevelopExport
       }
 
       ho_ImageZoom2.Dispose();
-      // ImageZoom1 was reduced to 1/16 of ImageGray4 at line 1226, so this ImageZoom2 is smaller
+      // ImageZoom1 was reduced to 1/16 of ImageGray4 before CuShan[10], so this ImageZoom2 is smaller
       // again than the one the earlier checks used.
       HOperatorSet.ZoomImageFactor(ho_ImageZoom1, out ho_ImageZoom2, 0.5, 0.5, "constant");
       ho_ImageOpening.Dispose();
