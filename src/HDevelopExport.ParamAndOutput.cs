@@ -17,23 +17,23 @@ public partial class HDevelopExport
         ExpTmpLocalVar_mode = new HTuple();
         ExpSetGlobalVar_mode(ExpTmpLocalVar_mode);
         //检测缺陷类型定义                     检测缺陷项目定义                标识
-        InitParm((HTuple)"崩边缺角,边缘缺陷", (HTuple)"面积,数量", (HTuple)1);
-        InitParm((HTuple)"脏污,颜色缺陷", (HTuple)"面积,数量", (HTuple)1);
-        InitParm((HTuple)"色差,颜色缺陷", (HTuple)"面积,数量", (HTuple)1);
-        InitParm((HTuple)"漏浆,颜色缺陷", (HTuple)"面积,数量", (HTuple)1);
-        InitParm((HTuple)"脱晶,颜色缺陷", (HTuple)"面积,数量", (HTuple)1);
-        InitParm((HTuple)"粗栅,栅线缺陷", (HTuple)"面积,数量", (HTuple)1);
-        InitParm((HTuple)"卡点,栅线缺陷", (HTuple)"面积,数量", (HTuple)1);
-        InitParm((HTuple)"线痕,颜色缺陷", (HTuple)"面积,数量", (HTuple)1);
-        InitParm((HTuple)"划痕,颜色缺陷", (HTuple)"长度,数量", (HTuple)1);
-        InitParm((HTuple)"断栅,栅线缺陷", (HTuple)"长度,数量", (HTuple)1);
-        InitParm((HTuple)"节点,栅线缺陷", (HTuple)"面积,数量", (HTuple)1);
-        InitParm((HTuple)"色斑,颜色缺陷", (HTuple)"面积,数量", (HTuple)1);
-        InitParm((HTuple)"镀膜不良,栅线缺陷", (HTuple)"面积,数量", (HTuple)1);
-        InitParm((HTuple)"电池片尺寸", (HTuple)"左边,上边,右边,下边", (HTuple)2);
-        InitParm((HTuple)"电池片边角", (HTuple)"左上,右上,右下,左下", (HTuple)3);
-        InitParm((HTuple)"栅线信息", (HTuple)"高度,宽度,X偏差,Y偏差,栅粗", (HTuple)2);
-        InitParm((HTuple)"颜色检测", (HTuple)"H值,S值,V值", (HTuple)4);
+        InitParm("崩边缺角,边缘缺陷", "面积,数量", 1);
+        InitParm("脏污,颜色缺陷", "面积,数量", 1);
+        InitParm("色差,颜色缺陷", "面积,数量", 1);
+        InitParm("漏浆,颜色缺陷", "面积,数量", 1);
+        InitParm("脱晶,颜色缺陷", "面积,数量", 1);
+        InitParm("粗栅,栅线缺陷", "面积,数量", 1);
+        InitParm("卡点,栅线缺陷", "面积,数量", 1);
+        InitParm("线痕,颜色缺陷", "面积,数量", 1);
+        InitParm("划痕,颜色缺陷", "长度,数量", 1);
+        InitParm("断栅,栅线缺陷", "长度,数量", 1);
+        InitParm("节点,栅线缺陷", "面积,数量", 1);
+        InitParm("色斑,颜色缺陷", "面积,数量", 1);
+        InitParm("镀膜不良,栅线缺陷", "面积,数量", 1);
+        InitParm("电池片尺寸", "左边,上边,右边,下边", 2);
+        InitParm("电池片边角", "左上,右上,右下,左下", 3);
+        InitParm("栅线信息", "高度,宽度,X偏差,Y偏差,栅粗", 2);
+        InitParm("颜色检测", "H值,S值,V值", 4);
 
         // Clones are returned so that callers cannot change the stored lists through the outputs.
         hv_DefectType = ExpGetGlobalVar_defectType().Clone();
@@ -79,13 +79,13 @@ public partial class HDevelopExport
         //读取算法中用到的参数及标准模版数据
         if ((int)(new HTuple(hv_Param.TupleLength())).TupleGreater(1) != 0)
         {
-            hv_DecPath = ((HTuple)hv_Param[0]);
-            hv_MatchPath = ((HTuple)hv_Param[1]);
+            hv_DecPath = hv_Param[0];
+            hv_MatchPath = hv_Param[1];
         }
         else
         {
-            hv_DecPath = ((HTuple)hv_Param[0]);
-            hv_MatchPath = ((HTuple)hv_Param[0]);
+            hv_DecPath = hv_Param[0];
+            hv_MatchPath = hv_Param[0];
         }
         ReadTupleDefault((hv_DecPath + "BeltPar.tup"), new HTuple(), out ExpTmpLocalVar_BeltPar);
         ExpSetGlobalVar_BeltPar(ExpTmpLocalVar_BeltPar);
@@ -448,7 +448,7 @@ public partial class HDevelopExport
             //1轻划痕
             //6露浆
             //8污染
-            switch ((int)(((HTuple)(hv_BeyondV.TupleSelect(0))).I))
+            switch (hv_BeyondV.TupleSelect(0).I)
             {
                 case 1:
                     {
