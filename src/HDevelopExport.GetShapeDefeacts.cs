@@ -34,7 +34,7 @@ public partial class HDevelopExport
         HObject ho_RegionEdgeDevide = ho_RegionEdge.CopyObj(1, -1);
 
         // Local control variables 
-        HTuple ciecle_d = null;
+        HTuple hv_Radius = null;
 
         // Initialize local and output iconic variables 
         HOperatorSet.GenEmptyObj(out ho_RegionVOut);
@@ -285,9 +285,9 @@ public partial class HDevelopExport
         // hv_ciecle_d = 20 gives circles of radius 33.5. The row and column tuples are joined in
         // the same order (UpLeft, DownRight, DownLeft, UpRight), so every circle sits on its own
         // corner.
-        HOperatorSet.TupleGenConst(4, hv_ciecle_d + 13.5, out ciecle_d);
+        HOperatorSet.TupleGenConst(4, hv_ciecle_d + 13.5, out hv_Radius);
         ho_Circles.Dispose();
-        HOperatorSet.GenCircle(out ho_Circles, hv_RowUpLeft.TupleConcat(hv_RowDownRight).TupleConcat(hv_RowDownLeft).TupleConcat(hv_RowUpRight), hv_ColUpLeft.TupleConcat(hv_ColDownRight).TupleConcat(hv_ColDownLeft).TupleConcat(hv_ColUpRight), ciecle_d);
+        HOperatorSet.GenCircle(out ho_Circles, hv_RowUpLeft.TupleConcat(hv_RowDownRight).TupleConcat(hv_RowDownLeft).TupleConcat(hv_RowUpRight), hv_ColUpLeft.TupleConcat(hv_ColDownRight).TupleConcat(hv_ColDownLeft).TupleConcat(hv_ColUpRight), hv_Radius);
         {
             HObject ExpTmpOutVar_0;
             // This confines corner defects to the circular zones around the four part corners.
