@@ -155,14 +155,14 @@ public partial class HDevelopExport
     public void concat_tuple(HTuple hv_source, HTuple hv_target, out HTuple hv_target_out)
     {
         // Works on a copy so that swapping in the 0 below never alters the caller's tuple.
-        HTuple _source = hv_source.Clone();
+        HTuple hv_source_COPY_INP_TMP = hv_source.Clone();
         // The length test is wrapped as a tuple comparison and cast to int because HTuple equality
         // yields a tuple, not a bool; any nonzero result means the source had no elements.
-        if ((int)(new HTuple(new HTuple(_source.TupleLength()).TupleEqual(0))) != 0)
+        if ((int)(new HTuple(new HTuple(hv_source_COPY_INP_TMP.TupleLength()).TupleEqual(0))) != 0)
         {
             // Substitutes a single 0 for an empty source, so a missing value still occupies one
             // slot and positions in the joined list stay aligned with whatever produced them.
-            _source = 0;
+            hv_source_COPY_INP_TMP = 0;
         }
         // Starts from a fresh tuple rather than hv_target itself so the result is a new value and
         // the caller's target is left as it was.
@@ -170,7 +170,7 @@ public partial class HDevelopExport
         hv_target_out = hv_target_out.TupleConcat(hv_target);
         // The target always comes first and the source second; swapping these two lines would
         // reverse the order of the joined values.
-        hv_target_out = hv_target_out.TupleConcat(_source);
+        hv_target_out = hv_target_out.TupleConcat(hv_source_COPY_INP_TMP);
         return;
     }
     #endregion
