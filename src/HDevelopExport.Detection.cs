@@ -22,12 +22,12 @@ public partial class HDevelopExport
 		HObject ho_ImageGray, ho_RegionEdge, ho_RectEdgeHori;
 		HObject ho_RectEdgeVert, ho_RectEdge, ho_EdgeDefect;
 		HObject ho_ImageZoom=null, ho_RectEdgeHoriZoom=null, ho_RegionEdgeZoom=null;
-		HObject ho_BeltLrnZoom=null, ho_ScratchImageZoom=null, ho_RegionDefect1=null;
+		HObject ho_BeltLrnZoom=null, ho_RegionTransV=null, ho_RegionDefect1=null;
 		HObject ho_RegionDect1_2=null, ho_RegionDect1_3=null, ho_RegionDect1_4=null;
 		HObject ho_RegionDefectOut_Islolate=null, ho_RegionDect1_4Temp=null, ho_RegionCuShan=null;
-		HObject ho_jihao=null, ho_chongfushangbian=null, ho_RegionDect1Side=null;
+		HObject ho_RegionJieDian=null, ho_RegionXianHen=null, ho_RegionDect1Side=null;
 		HObject ho_RegionGray=null, ho_RegionPrint=null, ho_RegionErosion=null;
-		HObject ho_RegionBorder=null, ho_RegionLouJ=null, ho_NGImage=null, ho_RegionYouBan=null;
+		HObject ho_RegionBorder=null, ho_RegionLouJ=null, ho_RegionZangWu=null, ho_RegionYouBan=null;
 		HObject ho_RegionSeCha=null, ho_RegionHuaHen=null, ho_RegionKaDian=null, ho_RegionBaiDian=null;
 		HObject ho_OutDefect1=null, ho_OutDefect2=null, ho_OutDefect3=null;
 		HObject ho_OutDefect4=null, ho_OutDefect5=null, ho_OutDefect6=null;
@@ -56,7 +56,7 @@ public partial class HDevelopExport
 		HOperatorSet.GenEmptyObj(out ho_RectEdgeHoriZoom);
 		HOperatorSet.GenEmptyObj(out ho_RegionEdgeZoom);
 		HOperatorSet.GenEmptyObj(out ho_BeltLrnZoom);
-		HOperatorSet.GenEmptyObj(out ho_ScratchImageZoom);
+		HOperatorSet.GenEmptyObj(out ho_RegionTransV);
 		HOperatorSet.GenEmptyObj(out ho_RegionDefect1);
 		HOperatorSet.GenEmptyObj(out ho_RegionDect1_2);
 		HOperatorSet.GenEmptyObj(out ho_RegionDect1_3);
@@ -64,15 +64,15 @@ public partial class HDevelopExport
 		HOperatorSet.GenEmptyObj(out ho_RegionDefectOut_Islolate);
 		HOperatorSet.GenEmptyObj(out ho_RegionDect1_4Temp);
 		HOperatorSet.GenEmptyObj(out ho_RegionCuShan);
-		HOperatorSet.GenEmptyObj(out ho_jihao);
-		HOperatorSet.GenEmptyObj(out ho_chongfushangbian);
+		HOperatorSet.GenEmptyObj(out ho_RegionJieDian);
+		HOperatorSet.GenEmptyObj(out ho_RegionXianHen);
 		HOperatorSet.GenEmptyObj(out ho_RegionDect1Side);
 		HOperatorSet.GenEmptyObj(out ho_RegionGray);
 		HOperatorSet.GenEmptyObj(out ho_RegionPrint);
 		HOperatorSet.GenEmptyObj(out ho_RegionErosion);
 		HOperatorSet.GenEmptyObj(out ho_RegionBorder);
 		HOperatorSet.GenEmptyObj(out ho_RegionLouJ);
-		HOperatorSet.GenEmptyObj(out ho_NGImage);
+		HOperatorSet.GenEmptyObj(out ho_RegionZangWu);
 		HOperatorSet.GenEmptyObj(out ho_RegionYouBan);
 		HOperatorSet.GenEmptyObj(out ho_RegionSeCha);
 		HOperatorSet.GenEmptyObj(out ho_RegionHuaHen);
@@ -137,10 +137,10 @@ public partial class HDevelopExport
 							);
 						
 						//***************      5.划痕缺陷检测      *******************************
-						ho_ScratchImageZoom.Dispose();ho_RegionDefect1.Dispose();ho_RegionDect1_2.Dispose();
+						ho_RegionTransV.Dispose();ho_RegionDefect1.Dispose();ho_RegionDect1_2.Dispose();
 						ho_RegionDect1_3.Dispose();ho_RegionDect1_4.Dispose();ho_RegionDefectOut_Islolate.Dispose();
-						ho_RegionDect1_4Temp.Dispose();ho_RegionCuShan.Dispose();ho_jihao.Dispose();
-						ho_chongfushangbian.Dispose();ho_RegionDect1Side.Dispose();
+						ho_RegionDect1_4Temp.Dispose();ho_RegionCuShan.Dispose();ho_RegionJieDian.Dispose();
+						ho_RegionXianHen.Dispose();ho_RegionDect1Side.Dispose();
 						
 						// CheckPrint supplies the print, scratch and side regions used below. It
 						// also overwrites hv_TNum, so the 0.0 set earlier stays only when this
@@ -149,9 +149,9 @@ public partial class HDevelopExport
 							 ho_ImageGray,  ho_ImageZoom,  ho_RegionEdgeZoom,  ho_RectEdgeHoriZoom,
 							 ho_BeltLrnZoom,  ExpGetGlobalVar_StandH(),  ExpGetGlobalVar_StandAll(), 
 							ExpGetGlobalVar_StandLineV(),  ExpGetGlobalVar_StandDuo(), ho_RectEdgeVert, 
-							out  ho_ScratchImageZoom,  out ho_RegionDefect1,  out ho_RegionDect1_2, 
+							out  ho_RegionTransV,  out ho_RegionDefect1,  out ho_RegionDect1_2, 
 							out ho_RegionDect1_3,  out ho_RegionDect1_4,  out ho_RegionDefectOut_Islolate,  
-							out ho_RegionDect1_4Temp,  out ho_RegionCuShan,  out ho_jihao,  out ho_chongfushangbian,
+							out ho_RegionDect1_4Temp,  out ho_RegionCuShan,  out ho_RegionJieDian,  out ho_RegionXianHen,
 							 out ho_RegionDect1Side,  ExpGetGlobalVar_TupleR(),  ExpGetGlobalVar_TupleC(),
 							 ExpGetGlobalVar_RowL(),  hv_TEdgeRow,  hv_TEdgeColumn,  ExpGetGlobalVar_ScalePar(), 
 							ExpGetGlobalVar_ScaleParNum(),  ExpGetGlobalVar_DuanJngPar(), ExpGetGlobalVar_DuanShanPar(),
@@ -172,7 +172,7 @@ public partial class HDevelopExport
 						HOperatorSet.Union2(ho_RegionDect1_2, ho_RegionDefect1, out ho_RegionPrint);
 						{
 							HObject ExpTmpOutVar_0;
-							HOperatorSet.Union2(ho_ScratchImageZoom, ho_RegionPrint, out ExpTmpOutVar_0);
+							HOperatorSet.Union2(ho_RegionTransV, ho_RegionPrint, out ExpTmpOutVar_0);
 							ho_RegionPrint.Dispose();
 							ho_RegionPrint = ExpTmpOutVar_0;
 						}
@@ -260,14 +260,14 @@ public partial class HDevelopExport
 						}
 						
 						//***************      6.脏块-油斑-色差-伤痕检测    *******************
-						ho_RegionLouJ.Dispose();ho_NGImage.Dispose();ho_RegionYouBan.Dispose();ho_RegionSeCha.Dispose();ho_RegionHuaHen.Dispose();
+						ho_RegionLouJ.Dispose();ho_RegionZangWu.Dispose();ho_RegionYouBan.Dispose();ho_RegionSeCha.Dispose();ho_RegionHuaHen.Dispose();
 						ho_RegionKaDian.Dispose();ho_RegionBaiDian.Dispose();
 						// CheckZangBan takes the print and scratch regions so it can work around
 						// them. Its first three values, the cell's mean H, S, V, are appended to
 						// the output areas, and its flags start the detect code.
 						CheckZangBan( ho_Image,  ho_ImageZoom,
 							 ho_RegionEdgeZoom,  ho_RectEdgeHoriZoom,  ho_RegionDect1_2,  ho_RegionDefect1, 
-							ho_ScratchImageZoom,  ho_RegionDect1_3,  ho_RectEdgeVert,  out ho_RegionLouJ,  out ho_NGImage,  out ho_RegionYouBan, 
+							ho_RegionTransV,  ho_RegionDect1_3,  ho_RectEdgeVert,  out ho_RegionLouJ,  out ho_RegionZangWu,  out ho_RegionYouBan, 
 							out  ho_RegionSeCha,  out  ho_RegionHuaHen,  out  ho_RegionKaDian,  out  ho_RegionBaiDian,  ExpGetGlobalVar_MainPar(), 
 							ExpGetGlobalVar_LouJPar(),  ExpGetGlobalVar_ZangWuPar(),  ExpGetGlobalVar_YouBanPar(),
 							 ExpGetGlobalVar_SeChaPar(),  ExpGetGlobalVar_HuaHenPar(),  ExpGetGlobalVar_KaDianPar(),
@@ -284,8 +284,8 @@ public partial class HDevelopExport
 						// Every branch must leave all thirteen as valid objects, even if empty,
 						// because the merge step reads each of them.
 						Ronghe( ho_RectEdge, ho_EdgeDefect,  ho_RegionDefectOut_Islolate, ho_RegionCuShan,
-							 ho_jihao,  ho_chongfushangbian,  ho_RegionLouJ,  ho_RegionBaiDian, 
-							ho_RegionSeCha,  ho_NGImage,  ho_RegionYouBan,  ho_RegionKaDian,  ho_RegionHuaHen,
+							 ho_RegionJieDian,  ho_RegionXianHen,  ho_RegionLouJ,  ho_RegionBaiDian, 
+							ho_RegionSeCha,  ho_RegionZangWu,  ho_RegionYouBan,  ho_RegionKaDian,  ho_RegionHuaHen,
 							out ho_OutDefect1,  out ho_OutDefect2,  out ho_OutDefect3,  out ho_OutDefect4,
 							out ho_OutDefect5,  out ho_OutDefect6,  out ho_OutDefect7,  out ho_OutDefect8,
 							out ho_OutDefect9,  out ho_OutDefect10,  out ho_OutDefect11,  out ho_OutDefect12,
@@ -487,13 +487,13 @@ public partial class HDevelopExport
             ho_RegionEdge.Dispose(); ho_RectEdgeHori.Dispose(); ho_RectEdgeVert.Dispose();
             ho_RectEdge.Dispose();ho_EdgeDefect.Dispose();ho_ImageZoom.Dispose();
             ho_RectEdgeHoriZoom.Dispose();ho_RegionEdgeZoom.Dispose();ho_BeltLrnZoom.Dispose();
-            ho_ScratchImageZoom.Dispose();ho_RegionDefect1.Dispose();ho_RegionDect1_2.Dispose();
+            ho_RegionTransV.Dispose();ho_RegionDefect1.Dispose();ho_RegionDect1_2.Dispose();
             ho_RegionDect1_3.Dispose();ho_RegionDect1_4.Dispose();ho_RegionDefectOut_Islolate.Dispose(); 
-            ho_RegionDect1_4Temp.Dispose();ho_RegionCuShan.Dispose();ho_jihao.Dispose();
-            ho_chongfushangbian.Dispose();ho_RegionDect1Side.Dispose();
+            ho_RegionDect1_4Temp.Dispose();ho_RegionCuShan.Dispose();ho_RegionJieDian.Dispose();
+            ho_RegionXianHen.Dispose();ho_RegionDect1Side.Dispose();
             ho_RegionGray.Dispose();ho_RegionPrint.Dispose();ho_RegionErosion.Dispose();
             ho_RegionBorder.Dispose();
-            ho_RegionLouJ.Dispose();ho_NGImage.Dispose();ho_RegionYouBan.Dispose();ho_RegionSeCha.Dispose();ho_RegionHuaHen.Dispose();
+            ho_RegionLouJ.Dispose();ho_RegionZangWu.Dispose();ho_RegionYouBan.Dispose();ho_RegionSeCha.Dispose();ho_RegionHuaHen.Dispose();
             ho_RegionKaDian.Dispose();ho_RegionBaiDian.Dispose();
             ho_OutDefect1.Dispose();ho_OutDefect2.Dispose();ho_OutDefect3.Dispose();
             ho_OutDefect4.Dispose();ho_OutDefect5.Dispose();ho_OutDefect6.Dispose();
