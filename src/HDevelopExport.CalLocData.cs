@@ -22,8 +22,8 @@ public partial class HDevelopExport
     HObject ho_RegionSideBand, ho_GrayImageSide, ho_DefectDark;
     HObject ho_ImageScale, ho_ImageReduced, ho_RegionDynThreshDark;
     HObject ho_SelectedRegions, ho_SortedRegions, ho_DefectSkeleton;
-    HObject ho_SkeletonClip, ho_atioUpRegion, ho_atioDownRegion;
-    HObject ho_atioLeftRegion, ho_atioRightRegion, ho_CrossRegion;
+    HObject ho_SkeletonClip, ho_UpLineRegion, ho_DownLineRegion;
+    HObject ho_LeftLineRegion, ho_RightLineRegion, ho_CrossRegion;
 
     // Local control variables 
 
@@ -55,10 +55,10 @@ public partial class HDevelopExport
     HOperatorSet.GenEmptyObj(out ho_SortedRegions);
     HOperatorSet.GenEmptyObj(out ho_DefectSkeleton);
     HOperatorSet.GenEmptyObj(out ho_SkeletonClip);
-    HOperatorSet.GenEmptyObj(out ho_atioUpRegion);
-    HOperatorSet.GenEmptyObj(out ho_atioDownRegion);
-    HOperatorSet.GenEmptyObj(out ho_atioLeftRegion);
-    HOperatorSet.GenEmptyObj(out ho_atioRightRegion);
+    HOperatorSet.GenEmptyObj(out ho_UpLineRegion);
+    HOperatorSet.GenEmptyObj(out ho_DownLineRegion);
+    HOperatorSet.GenEmptyObj(out ho_LeftLineRegion);
+    HOperatorSet.GenEmptyObj(out ho_RightLineRegion);
     HOperatorSet.GenEmptyObj(out ho_CrossRegion);
     //*二值化阈值
     hv_Threshold = 40;
@@ -239,9 +239,9 @@ public partial class HDevelopExport
     // = 2559.
     hv_YinUpColumn = (hv_Column + 2560) - 513;
 
-    ho_atioUpRegion.Dispose();
+    ho_UpLineRegion.Dispose();
     // The skeleton goes back to full-image coordinates for the line fitting below.
-    HOperatorSet.MoveRegion(ho_DefectSkeleton, out ho_atioUpRegion, hv_Row1,
+    HOperatorSet.MoveRegion(ho_DefectSkeleton, out ho_UpLineRegion, hv_Row1,
         hv_Column1);
 
     // Lower side
@@ -389,8 +389,8 @@ public partial class HDevelopExport
     hv_YinDownRow = (hv_Row + hv_Row1) + 2;
     hv_YinDownColumn = (hv_Column + 2560) - 513;
 
-    ho_atioDownRegion.Dispose();
-    HOperatorSet.MoveRegion(ho_DefectSkeleton, out ho_atioDownRegion, hv_Row1,
+    ho_DownLineRegion.Dispose();
+    HOperatorSet.MoveRegion(ho_DefectSkeleton, out ho_DownLineRegion, hv_Row1,
         hv_Column1);
 
     // Left side
@@ -532,8 +532,8 @@ public partial class HDevelopExport
     HOperatorSet.AreaCenter(ho_RegionSideDefect, out hv_Area, out hv_Row, out hv_Column2);
     hv_PianLeft = hv_Column - hv_Column2;
 
-    ho_atioLeftRegion.Dispose();
-    HOperatorSet.MoveRegion(ho_DefectSkeleton, out ho_atioLeftRegion,
+    ho_LeftLineRegion.Dispose();
+    HOperatorSet.MoveRegion(ho_DefectSkeleton, out ho_LeftLineRegion,
         hv_Row1, hv_Column1);
 
     // Right side
@@ -672,27 +672,27 @@ public partial class HDevelopExport
     // The sign is reversed from hv_PianLeft, so the offset counts toward the region interior.
     hv_PianRight = hv_Column2 - hv_Column;
 
-    ho_atioRightRegion.Dispose();
-    HOperatorSet.MoveRegion(ho_DefectSkeleton, out ho_atioRightRegion,
+    ho_RightLineRegion.Dispose();
+    HOperatorSet.MoveRegion(ho_DefectSkeleton, out ho_RightLineRegion,
         hv_Row1, hv_Column1);
 
     // Fit straight lines through the edges
-    HOperatorSet.AreaCenter(ho_atioUpRegion, out hv_Area, out hv_Row, out hv_Column);
+    HOperatorSet.AreaCenter(ho_UpLineRegion, out hv_Area, out hv_Row, out hv_Column);
     // Only a skeleton with more than 10 pixels is turned into a line. Otherwise the raw skeleton,
     // possibly empty, stays as the side region, and its intersections may have zero area.
     if ((int)(new HTuple(hv_Area.TupleGreater(10))) != 0)
     {
-        HOperatorSet.SmallestRectangle1(ho_atioUpRegion, out hv_Row1, out hv_Column1,
+        HOperatorSet.SmallestRectangle1(ho_UpLineRegion, out hv_Row1, out hv_Column1,
             out hv_Row2, out hv_Column2);
         ho_SkeletonClip.Dispose();
         // This takes the centroid of the skeleton within the leftmost 3 columns of its bounding
         // box. Together with the rightmost 3 columns, it gives two points spread as far apart as
         // possible, so the angle is stable.
-        HOperatorSet.ClipRegion(ho_atioUpRegion, out ho_SkeletonClip, hv_Row1,
+        HOperatorSet.ClipRegion(ho_UpLineRegion, out ho_SkeletonClip, hv_Row1,
             hv_Column1, hv_Row2, hv_Column1 + 2);
         HOperatorSet.AreaCenter(ho_SkeletonClip, out hv_Area, out hv_LineRow1, out hv_LineColumn1);
         ho_SkeletonClip.Dispose();
-        HOperatorSet.ClipRegion(ho_atioUpRegion, out ho_SkeletonClip, hv_Row1,
+        HOperatorSet.ClipRegion(ho_UpLineRegion, out ho_SkeletonClip, hv_Row1,
             hv_Column2 - 2, hv_Row2, hv_Column2);
         HOperatorSet.AreaCenter(ho_SkeletonClip, out hv_Area, out hv_LineRow2, out hv_LineColumn2);
 
@@ -700,69 +700,69 @@ public partial class HDevelopExport
         // axis. The bar below is rotated by it.
         HOperatorSet.AngleLx(hv_LineRow1, hv_LineColumn1, hv_LineRow2, hv_LineColumn2, out hv_Angle);
 
-        ho_atioUpRegion.Dispose();
+        ho_UpLineRegion.Dispose();
         // A half-length of 10000 lets the bar cross the whole image, so it always reaches the
         // perpendicular sides. A half-width of 1.1 keeps it about 3 pixels thick, so the corner
         // intersections stay small.
-        HOperatorSet.GenRectangle2(out ho_atioUpRegion, hv_LineRow1, hv_LineColumn1, hv_Angle,
+        HOperatorSet.GenRectangle2(out ho_UpLineRegion, hv_LineRow1, hv_LineColumn1, hv_Angle,
             10000, 1.1);
     }
-    HOperatorSet.AreaCenter(ho_atioDownRegion, out hv_Area, out hv_Row, out hv_Column);
+    HOperatorSet.AreaCenter(ho_DownLineRegion, out hv_Area, out hv_Row, out hv_Column);
     if ((int)(new HTuple(hv_Area.TupleGreater(10))) != 0)
     {
-        HOperatorSet.SmallestRectangle1(ho_atioDownRegion, out hv_Row1, out hv_Column1,
+        HOperatorSet.SmallestRectangle1(ho_DownLineRegion, out hv_Row1, out hv_Column1,
             out hv_Row2, out hv_Column2);
         ho_SkeletonClip.Dispose();
-        HOperatorSet.ClipRegion(ho_atioDownRegion, out ho_SkeletonClip, hv_Row1,
+        HOperatorSet.ClipRegion(ho_DownLineRegion, out ho_SkeletonClip, hv_Row1,
             hv_Column1, hv_Row2, hv_Column1 + 2);
         HOperatorSet.AreaCenter(ho_SkeletonClip, out hv_Area, out hv_LineRow1, out hv_LineColumn1);
         ho_SkeletonClip.Dispose();
-        HOperatorSet.ClipRegion(ho_atioDownRegion, out ho_SkeletonClip, hv_Row1,
+        HOperatorSet.ClipRegion(ho_DownLineRegion, out ho_SkeletonClip, hv_Row1,
             hv_Column2 - 2, hv_Row2, hv_Column2);
         HOperatorSet.AreaCenter(ho_SkeletonClip, out hv_Area, out hv_LineRow2, out hv_LineColumn2);
 
         HOperatorSet.AngleLx(hv_LineRow1, hv_LineColumn1, hv_LineRow2, hv_LineColumn2, out hv_Angle);
-        ho_atioDownRegion.Dispose();
-        HOperatorSet.GenRectangle2(out ho_atioDownRegion, hv_LineRow1, hv_LineColumn1, hv_Angle,
+        ho_DownLineRegion.Dispose();
+        HOperatorSet.GenRectangle2(out ho_DownLineRegion, hv_LineRow1, hv_LineColumn1, hv_Angle,
             10000, 1.1);
     }
-    HOperatorSet.AreaCenter(ho_atioLeftRegion, out hv_Area, out hv_Row, out hv_Column);
+    HOperatorSet.AreaCenter(ho_LeftLineRegion, out hv_Area, out hv_Row, out hv_Column);
     if ((int)(new HTuple(hv_Area.TupleGreater(10))) != 0)
     {
-        HOperatorSet.SmallestRectangle1(ho_atioLeftRegion, out hv_Row1, out hv_Column1,
+        HOperatorSet.SmallestRectangle1(ho_LeftLineRegion, out hv_Row1, out hv_Column1,
             out hv_Row2, out hv_Column2);
         ho_SkeletonClip.Dispose();
         // For vertical sides, the end points come from the top 3 and bottom 3 rows of the skeleton
         // instead of columns.
-        HOperatorSet.ClipRegion(ho_atioLeftRegion, out ho_SkeletonClip, hv_Row1,
+        HOperatorSet.ClipRegion(ho_LeftLineRegion, out ho_SkeletonClip, hv_Row1,
             hv_Column1, hv_Row1 + 2, hv_Column2);
         HOperatorSet.AreaCenter(ho_SkeletonClip, out hv_Area, out hv_LineRow1, out hv_LineColumn1);
         ho_SkeletonClip.Dispose();
-        HOperatorSet.ClipRegion(ho_atioLeftRegion, out ho_SkeletonClip, hv_Row2 - 2,
+        HOperatorSet.ClipRegion(ho_LeftLineRegion, out ho_SkeletonClip, hv_Row2 - 2,
             hv_Column1, hv_Row2, hv_Column2);
         HOperatorSet.AreaCenter(ho_SkeletonClip, out hv_Area, out hv_LineRow2, out hv_LineColumn2);
 
         HOperatorSet.AngleLx(hv_LineRow1, hv_LineColumn1, hv_LineRow2, hv_LineColumn2, out hv_Angle);
-        ho_atioLeftRegion.Dispose();
-        HOperatorSet.GenRectangle2(out ho_atioLeftRegion, hv_LineRow1, hv_LineColumn1, hv_Angle,
+        ho_LeftLineRegion.Dispose();
+        HOperatorSet.GenRectangle2(out ho_LeftLineRegion, hv_LineRow1, hv_LineColumn1, hv_Angle,
             10000, 1.1);
     }
-    HOperatorSet.AreaCenter(ho_atioRightRegion, out hv_Area, out hv_Row, out hv_Column);
+    HOperatorSet.AreaCenter(ho_RightLineRegion, out hv_Area, out hv_Row, out hv_Column);
     if ((int)(new HTuple(hv_Area.TupleGreater(10))) != 0)
     {
-        HOperatorSet.SmallestRectangle1(ho_atioRightRegion, out hv_Row1, out hv_Column1,
+        HOperatorSet.SmallestRectangle1(ho_RightLineRegion, out hv_Row1, out hv_Column1,
             out hv_Row2, out hv_Column2);
         ho_SkeletonClip.Dispose();
-        HOperatorSet.ClipRegion(ho_atioRightRegion, out ho_SkeletonClip, hv_Row1,
+        HOperatorSet.ClipRegion(ho_RightLineRegion, out ho_SkeletonClip, hv_Row1,
             hv_Column1, hv_Row1 + 2, hv_Column2);
         HOperatorSet.AreaCenter(ho_SkeletonClip, out hv_Area, out hv_LineRow1, out hv_LineColumn1);
         ho_SkeletonClip.Dispose();
-        HOperatorSet.ClipRegion(ho_atioRightRegion, out ho_SkeletonClip, hv_Row2 - 2,
+        HOperatorSet.ClipRegion(ho_RightLineRegion, out ho_SkeletonClip, hv_Row2 - 2,
             hv_Column1, hv_Row2, hv_Column2);
         HOperatorSet.AreaCenter(ho_SkeletonClip, out hv_Area, out hv_LineRow2, out hv_LineColumn2);
         HOperatorSet.AngleLx(hv_LineRow1, hv_LineColumn1, hv_LineRow2, hv_LineColumn2, out hv_Angle);
-        ho_atioRightRegion.Dispose();
-        HOperatorSet.GenRectangle2(out ho_atioRightRegion, hv_LineRow1, hv_LineColumn1, hv_Angle,
+        ho_RightLineRegion.Dispose();
+        HOperatorSet.GenRectangle2(out ho_RightLineRegion, hv_LineRow1, hv_LineColumn1, hv_Angle,
             10000, 1.1);
     }
 
@@ -770,16 +770,16 @@ public partial class HDevelopExport
     ho_CrossRegion.Dispose();
     // Each intersection of a horizontal bar with a vertical bar is a small patch about 3x3 pixels.
     // Its centroid serves as the corner point, giving sub-pixel precision from the bar angles.
-    HOperatorSet.Intersection(ho_atioUpRegion, ho_atioLeftRegion, out ho_CrossRegion);
+    HOperatorSet.Intersection(ho_UpLineRegion, ho_LeftLineRegion, out ho_CrossRegion);
     HOperatorSet.AreaCenter(ho_CrossRegion, out hv_AreaUL, out hv_RowUL, out hv_ColumnUL);
     ho_CrossRegion.Dispose();
-    HOperatorSet.Intersection(ho_atioUpRegion, ho_atioRightRegion, out ho_CrossRegion);
+    HOperatorSet.Intersection(ho_UpLineRegion, ho_RightLineRegion, out ho_CrossRegion);
     HOperatorSet.AreaCenter(ho_CrossRegion, out hv_AreaUR, out hv_RowUR, out hv_ColumnUR);
     ho_CrossRegion.Dispose();
-    HOperatorSet.Intersection(ho_atioDownRegion, ho_atioLeftRegion, out ho_CrossRegion);
+    HOperatorSet.Intersection(ho_DownLineRegion, ho_LeftLineRegion, out ho_CrossRegion);
     HOperatorSet.AreaCenter(ho_CrossRegion, out hv_AreaDL, out hv_RowDL, out hv_ColumnDL);
     ho_CrossRegion.Dispose();
-    HOperatorSet.Intersection(ho_atioDownRegion, ho_atioRightRegion, out ho_CrossRegion);
+    HOperatorSet.Intersection(ho_DownLineRegion, ho_RightLineRegion, out ho_CrossRegion);
     HOperatorSet.AreaCenter(ho_CrossRegion, out hv_AreaDR, out hv_RowDR, out hv_ColumnDR);
 
     // TupleGenConst with length 0 yields empty tuples. If any corner is missing, hv_MatchDataR and
@@ -818,10 +818,10 @@ public partial class HDevelopExport
     ho_SortedRegions.Dispose();
     ho_DefectSkeleton.Dispose();
     ho_SkeletonClip.Dispose();
-    ho_atioUpRegion.Dispose();
-    ho_atioDownRegion.Dispose();
-    ho_atioLeftRegion.Dispose();
-    ho_atioRightRegion.Dispose();
+    ho_UpLineRegion.Dispose();
+    ho_DownLineRegion.Dispose();
+    ho_LeftLineRegion.Dispose();
+    ho_RightLineRegion.Dispose();
     ho_CrossRegion.Dispose();
 
     return;
