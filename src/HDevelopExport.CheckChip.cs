@@ -283,7 +283,7 @@ public partial class HDevelopExport
                 }
             }
         }
-        //check the left
+        //check the right
         ho_RegionMoved.Dispose();
         // For a rectangular ChipShape spanning columns c1..c2, the two moves give columns
         // c1-1..c2-1 and c1-18..c2-18. Their difference keeps columns c2-17..c2-1, a 17-column
@@ -381,7 +381,7 @@ public partial class HDevelopExport
                 }
             }
         }
-        //check the right
+        //check the left
         ho_RegionMoved.Dispose();
         // For a rectangular ChipShape spanning columns c1..c2, the moves give c1+1..c2+1 and
         // c1+18..c2+18. Their difference keeps columns c1+1..c1+17, a 17-column strip along the
@@ -589,7 +589,7 @@ public partial class HDevelopExport
             ho_RegionChip = ExpTmpOutVar_0;
         }
         // RegionV is emptied only when hv_Row and hv_Column are both 0. These hold the values from
-        // the last strip processed, the one under "check the right", and no earlier strip. That
+        // the last strip processed, the one under "check the left", and no earlier strip. That
         // strip sets them to 0 when it is skipped (area under 5, or box span under 5). They can
         // also be 0 when AreaCenter itself returns a centroid at the image origin.
         if ((int)((new HTuple(hv_Row.TupleEqual(0))).TupleAnd(new HTuple(hv_Column.TupleEqual(
