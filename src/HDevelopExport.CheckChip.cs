@@ -22,13 +22,13 @@ public partial class HDevelopExport
         HObject ho_RegionDiff = null;
         HObject ho_SelectedRegionsDIffNew1 = null, ho_DarkRegionReserved1 = null;
         HObject ho_ImagePart = null, ho_GrayImagePart = null;
-        HObject ho_ImageReduced1 = null;
+        HObject ho_DiffRegion1 = null;
         HObject ho_SelectedRegionsDIffNew2 = null, ho_DarkRegionReserved2 = null;
-        HObject ho_ImageReduced2 = null;
+        HObject ho_DiffRegion2 = null;
         HObject ho_SelectedRegionsDIffNew3 = null, ho_DarkRegionReserved3 = null;
-        HObject ho_ImageReduced3 = null;
+        HObject ho_DiffRegion3 = null;
         HObject ho_SelectedRegionsDIffNew4 = null, ho_DarkRegionReserved4 = null;
-        HObject ho_ImageReduced4 = null;
+        HObject ho_DiffRegion4 = null;
         HObject ho_LightRegion = null, ho_LightRegionChip = null;
         HObject ho_RegionOpening = null, ho_RegionClosing = null;
         HObject ho_RegionChipLight = null, ho_ConnectedRegions = null;
@@ -51,16 +51,16 @@ public partial class HDevelopExport
         HOperatorSet.GenEmptyObj(out ho_DarkRegionReserved1);
         HOperatorSet.GenEmptyObj(out ho_ImagePart);
         HOperatorSet.GenEmptyObj(out ho_GrayImagePart);
-        HOperatorSet.GenEmptyObj(out ho_ImageReduced1);
+        HOperatorSet.GenEmptyObj(out ho_DiffRegion1);
         HOperatorSet.GenEmptyObj(out ho_SelectedRegionsDIffNew2);
         HOperatorSet.GenEmptyObj(out ho_DarkRegionReserved2);
-        HOperatorSet.GenEmptyObj(out ho_ImageReduced2);
+        HOperatorSet.GenEmptyObj(out ho_DiffRegion2);
         HOperatorSet.GenEmptyObj(out ho_SelectedRegionsDIffNew3);
         HOperatorSet.GenEmptyObj(out ho_DarkRegionReserved3);
-        HOperatorSet.GenEmptyObj(out ho_ImageReduced3);
+        HOperatorSet.GenEmptyObj(out ho_DiffRegion3);
         HOperatorSet.GenEmptyObj(out ho_SelectedRegionsDIffNew4);
         HOperatorSet.GenEmptyObj(out ho_DarkRegionReserved4);
-        HOperatorSet.GenEmptyObj(out ho_ImageReduced4);
+        HOperatorSet.GenEmptyObj(out ho_DiffRegion4);
         HOperatorSet.GenEmptyObj(out ho_LightRegion);
         HOperatorSet.GenEmptyObj(out ho_LightRegionChip);
         HOperatorSet.GenEmptyObj(out ho_RegionOpening);
@@ -168,16 +168,16 @@ public partial class HDevelopExport
                 ho_GrayImagePart.Dispose();
                 HOperatorSet.CropPart(ho_GrayImage, out ho_GrayImagePart, hv_Row1, hv_Column1, hv_Column2 - hv_Column1,
                     hv_Row2 - hv_Row1);
-                ho_ImageReduced1.Dispose();
+                ho_DiffRegion1.Dispose();
                 ho_DarkRegionReserved1.Dispose();
                 // The horizontal strips are passed "rad(0)" and the vertical strips "rad(90)". The
                 // string is forwarded to RemoveRegion as is.
-                RemoveRegion(ho_ImagePart, ho_GrayImagePart, ho_RegionMoved, out ho_ImageReduced1,
+                RemoveRegion(ho_ImagePart, ho_GrayImagePart, ho_RegionMoved, out ho_DiffRegion1,
                     out ho_DarkRegionReserved1, "rad(0)");
                 ho_SelectedRegionsDIffNew1.Dispose();
                 // Returns the result to full-image coordinates. Without this move it would sit
                 // near the origin and miss the chip regions it is later compared or merged with.
-                HOperatorSet.MoveRegion(ho_ImageReduced1, out ho_SelectedRegionsDIffNew1,
+                HOperatorSet.MoveRegion(ho_DiffRegion1, out ho_SelectedRegionsDIffNew1,
                     hv_Row1, hv_Column1);
                 {
                     HObject ExpTmpOutVar_0;
@@ -267,12 +267,12 @@ public partial class HDevelopExport
                 ho_GrayImagePart.Dispose();
                 HOperatorSet.CropPart(ho_GrayImage, out ho_GrayImagePart, hv_Row1, hv_Column1, hv_Column2 - hv_Column1,
                     hv_Row2 - hv_Row1);
-                ho_ImageReduced2.Dispose();
+                ho_DiffRegion2.Dispose();
                 ho_DarkRegionReserved2.Dispose();
-                RemoveRegion(ho_ImagePart, ho_GrayImagePart, ho_RegionMoved, out ho_ImageReduced2,
+                RemoveRegion(ho_ImagePart, ho_GrayImagePart, ho_RegionMoved, out ho_DiffRegion2,
                     out ho_DarkRegionReserved2, "rad(0)");
                 ho_SelectedRegionsDIffNew2.Dispose();
-                HOperatorSet.MoveRegion(ho_ImageReduced2, out ho_SelectedRegionsDIffNew2,
+                HOperatorSet.MoveRegion(ho_DiffRegion2, out ho_SelectedRegionsDIffNew2,
                     hv_Row1, hv_Column1);
                 {
                     HObject ExpTmpOutVar_0;
@@ -365,12 +365,12 @@ public partial class HDevelopExport
                 ho_GrayImagePart.Dispose();
                 HOperatorSet.CropPart(ho_GrayImage, out ho_GrayImagePart, hv_Row1, hv_Column1, hv_Column2 - hv_Column1,
                     hv_Row2 - hv_Row1);
-                ho_ImageReduced3.Dispose();
+                ho_DiffRegion3.Dispose();
                 ho_DarkRegionReserved3.Dispose();
-                RemoveRegion(ho_ImagePart, ho_GrayImagePart, ho_RegionMoved, out ho_ImageReduced3,
+                RemoveRegion(ho_ImagePart, ho_GrayImagePart, ho_RegionMoved, out ho_DiffRegion3,
                     out ho_DarkRegionReserved3, "rad(90)");
                 ho_SelectedRegionsDIffNew3.Dispose();
-                HOperatorSet.MoveRegion(ho_ImageReduced3, out ho_SelectedRegionsDIffNew3,
+                HOperatorSet.MoveRegion(ho_DiffRegion3, out ho_SelectedRegionsDIffNew3,
                     hv_Row1, hv_Column1);
                 {
                     HObject ExpTmpOutVar_0;
@@ -460,12 +460,12 @@ public partial class HDevelopExport
                 ho_GrayImagePart.Dispose();
                 HOperatorSet.CropPart(ho_GrayImage, out ho_GrayImagePart, hv_Row1, hv_Column1, hv_Column2 - hv_Column1,
                     hv_Row2 - hv_Row1);
-                ho_ImageReduced4.Dispose();
+                ho_DiffRegion4.Dispose();
                 ho_DarkRegionReserved4.Dispose();
-                RemoveRegion(ho_ImagePart, ho_GrayImagePart, ho_RegionMoved, out ho_ImageReduced4,
+                RemoveRegion(ho_ImagePart, ho_GrayImagePart, ho_RegionMoved, out ho_DiffRegion4,
                     out ho_DarkRegionReserved4, "rad(90)");
                 ho_SelectedRegionsDIffNew4.Dispose();
-                HOperatorSet.MoveRegion(ho_ImageReduced4, out ho_SelectedRegionsDIffNew4,
+                HOperatorSet.MoveRegion(ho_DiffRegion4, out ho_SelectedRegionsDIffNew4,
                     hv_Row1, hv_Column1);
                 {
                     HObject ExpTmpOutVar_0;
@@ -607,16 +607,16 @@ public partial class HDevelopExport
         ho_DarkRegionReserved1.Dispose();
         ho_ImagePart.Dispose();
         ho_GrayImagePart.Dispose();
-        ho_ImageReduced1.Dispose();
+        ho_DiffRegion1.Dispose();
         ho_SelectedRegionsDIffNew2.Dispose();
         ho_DarkRegionReserved2.Dispose();
-        ho_ImageReduced2.Dispose();
+        ho_DiffRegion2.Dispose();
         ho_SelectedRegionsDIffNew3.Dispose();
         ho_DarkRegionReserved3.Dispose();
-        ho_ImageReduced3.Dispose();
+        ho_DiffRegion3.Dispose();
         ho_SelectedRegionsDIffNew4.Dispose();
         ho_DarkRegionReserved4.Dispose();
-        ho_ImageReduced4.Dispose();
+        ho_DiffRegion4.Dispose();
         ho_LightRegion.Dispose();
         ho_LightRegionChip.Dispose();
         ho_RegionOpening.Dispose();
