@@ -604,53 +604,53 @@ public partial class HDevelopExport
         //  - ImageFiles: string tuple with the filenames (including their relative path)
         //
         if ((int)((new HTuple(new HTuple(hv_Extensions.TupleEqual(new HTuple()))).TupleOr(
-            new HTuple(hv_Extensions.TupleEqual((HTuple)"")))).TupleOr(new HTuple(hv_Extensions.TupleEqual(
-            (HTuple)"default")))) != 0)
+            new HTuple(hv_Extensions.TupleEqual("")))).TupleOr(new HTuple(hv_Extensions.TupleEqual(
+            "default")))) != 0)
         {
             //  All extensions that can be read by the function read_image.
             hv_Extensions = new HTuple();
             // Default extensions are used when the caller passes an empty tuple, "" or "default".
             // The whole tuple must equal one of these, so a tuple mixing "default" with other
             // names is searched as given.
-            hv_Extensions[0] = (HTuple)"ima";
-            hv_Extensions[1] = (HTuple)"tif";
-            hv_Extensions[2] = (HTuple)"tiff";
-            hv_Extensions[3] = (HTuple)"gif";
-            hv_Extensions[4] = (HTuple)"bmp";
-            hv_Extensions[5] = (HTuple)"jpg";
-            hv_Extensions[6] = (HTuple)"jpeg";
-            hv_Extensions[7] = (HTuple)"jp2";
-            hv_Extensions[8] = (HTuple)"jxr";
-            hv_Extensions[9] = (HTuple)"png";
-            hv_Extensions[10] = (HTuple)"pcx";
-            hv_Extensions[11] = (HTuple)"ras";
-            hv_Extensions[12] = (HTuple)"xwd";
-            hv_Extensions[13] = (HTuple)"pbm";
-            hv_Extensions[14] = (HTuple)"pnm";
-            hv_Extensions[15] = (HTuple)"pgm";
-            hv_Extensions[16] = (HTuple)"ppm";
+            hv_Extensions[0] = "ima";
+            hv_Extensions[1] = "tif";
+            hv_Extensions[2] = "tiff";
+            hv_Extensions[3] = "gif";
+            hv_Extensions[4] = "bmp";
+            hv_Extensions[5] = "jpg";
+            hv_Extensions[6] = "jpeg";
+            hv_Extensions[7] = "jp2";
+            hv_Extensions[8] = "jxr";
+            hv_Extensions[9] = "png";
+            hv_Extensions[10] = "pcx";
+            hv_Extensions[11] = "ras";
+            hv_Extensions[12] = "xwd";
+            hv_Extensions[13] = "pbm";
+            hv_Extensions[14] = "pnm";
+            hv_Extensions[15] = "pgm";
+            hv_Extensions[16] = "ppm";
         }
         // An empty directory name means the current directory.
-        if ((int)(new HTuple(hv_ImageDirectory.TupleEqual((HTuple)""))) != 0)
+        if ((int)(new HTuple(hv_ImageDirectory.TupleEqual(""))) != 0)
         {
             hv_ImageDirectory = ".";
         }
 
         // image_dir may hold several search paths in one string.
-        HOperatorSet.GetSystem((HTuple)"image_dir", out hv_Directories);
-        HOperatorSet.GetSystem((HTuple)"operating_system", out hv_OperatingSystem);
+        HOperatorSet.GetSystem("image_dir", out hv_Directories);
+        HOperatorSet.GetSystem("operating_system", out hv_OperatingSystem);
         //The tuple ImageDirectories will contain all directories
         //in which we look for images
         if ((int)(new HTuple(((hv_OperatingSystem.TupleSubstr(0, 2))).TupleEqual(
-            (HTuple)"Win"))) != 0)
+            "Win"))) != 0)
         {
             // On Windows the path list is split at ';' because drive letters already contain ':'.
-            hv_Directories = hv_Directories.TupleSplit((HTuple)";");
+            hv_Directories = hv_Directories.TupleSplit(";");
         }
         else
         {
             // Elsewhere the path list is separated by ':'.
-            hv_Directories = hv_Directories.TupleSplit((HTuple)":");
+            hv_Directories = hv_Directories.TupleSplit(":");
         }
         // The given directory comes first, then one entry per image_dir path, so a local directory
         // wins over the search paths. For example, image_dir "C:/a;D:/b" with "img" gives ["img",
@@ -664,9 +664,9 @@ public partial class HDevelopExport
         HOperatorSet.TupleStrlen(hv_ImageDirectories, out hv_Length);
         // One flag per candidate directory, all 0 at first. A flag is set to 1 only on Windows for
         // entries starting with "//".
-        HOperatorSet.TupleGenConst(new HTuple(hv_Length.TupleLength()), (HTuple)0, out hv_HiddenBaseDirIndices);
+        HOperatorSet.TupleGenConst(new HTuple(hv_Length.TupleLength()), 0, out hv_HiddenBaseDirIndices);
         if ((int)(new HTuple(((hv_OperatingSystem.TupleSubstr(0, 2))).TupleEqual(
-            (HTuple)"Win"))) != 0)
+            "Win"))) != 0)
         {
             //if the 'image_dir' parameter was not specified with a drive letter
             //you have to let continue file search with a double separator
@@ -687,8 +687,8 @@ public partial class HDevelopExport
                 {
                     // TupleStrFirstN with 1 returns characters 0 through 1, that is, the first
                     // two, so this tests for a leading double separator.
-                    HOperatorSet.TupleStrFirstN(hv_ImageDirectories.TupleSelect(hv_v), (HTuple)1, out hv_FirstChars);
-                    if ((int)(new HTuple(hv_FirstChars.TupleEqual((HTuple)"//"))) != 0)
+                    HOperatorSet.TupleStrFirstN(hv_ImageDirectories.TupleSelect(hv_v), 1, out hv_FirstChars);
+                    if ((int)(new HTuple(hv_FirstChars.TupleEqual("//"))) != 0)
                     {
                         hv_HiddenBaseDirIndices[hv_v] = 1;
                     }
@@ -717,7 +717,7 @@ public partial class HDevelopExport
                 }
                 //
                 HOperatorSet.TupleRegexpReplace(hv_ImageFiles, new HTuple("\\\\").TupleConcat(
-                    "replace_all"), (HTuple)"/", out hv_ImageFiles);
+                    "replace_all"), "/", out hv_ImageFiles);
                 // Collapsing every "//" also collapses the leading one, so one "/" is put back in
                 // front. For example, "//srv/share/a.png" becomes "/srv/share/a.png" and then
                 // "//srv/share/a.png" again.
@@ -726,13 +726,13 @@ public partial class HDevelopExport
                     // Without the flag, double separators are collapsed to one and nothing is
                     // prefixed.
                     HOperatorSet.TupleRegexpReplace(hv_ImageFiles, new HTuple("//").TupleConcat(
-                        "replace_all"), (HTuple)"/", out hv_ImageFiles);
+                        "replace_all"), "/", out hv_ImageFiles);
                     hv_ImageFiles = ((HTuple)"/") + hv_ImageFiles;
                 }
                 else
                 {
                     HOperatorSet.TupleRegexpReplace(hv_ImageFiles, new HTuple("//").TupleConcat(
-                        "replace_all"), (HTuple)"/", out hv_ImageFiles);
+                        "replace_all"), "/", out hv_ImageFiles);
                 }
                 // Only the first existing directory is searched. Its result is returned even when
                 // no file matched, and later directories are never tried.
