@@ -18,7 +18,7 @@ public partial class HDevelopExport
         // Local control variables 
 
         HTuple hv_Row1 = null, hv_Column1 = null;
-        HTuple hv_Row2 = null, hv_Column2 = null, hv_Area = null;
+        HTuple hv_Row2 = null, hv_Column2 = null, hv_AreaV2 = null;
         HTuple hv_RowH1 = null, hv_ColH1 = null, hv_RowH2 = null;
         HTuple hv_ColH2 = null, hv_RowV1 = null, hv_ColV1 = null;
         HTuple hv_RowV2 = null, hv_ColV2 = null;
@@ -58,11 +58,11 @@ public partial class HDevelopExport
         // so the vertical line is not sampled symmetrically.
         HOperatorSet.ClipRegion(ho_LineV, out ho_RegionClipped, hv_Row2 - 24, hv_Column1,
             hv_Row2 - 24, hv_Column2);
-        HOperatorSet.AreaCenter(ho_RegionClipped, out hv_Area, out hv_RowV2, out hv_ColV2);
+        HOperatorSet.AreaCenter(ho_RegionClipped, out hv_AreaV2, out hv_RowV2, out hv_ColV2);
         // An empty clip makes AreaCenter return a zero area with no usable centroid, so the
         // intersection is skipped and the output keeps 0.
         if ((int)((new HTuple((new HTuple(hv_AreaH1.TupleGreater(0))).TupleAnd(new HTuple(hv_AreaH2.TupleGreater(
-            0))))).TupleAnd((new HTuple(hv_AreaV1.TupleGreater(0))).TupleAnd(new HTuple(hv_Area.TupleGreater(
+            0))))).TupleAnd((new HTuple(hv_AreaV1.TupleGreater(0))).TupleAnd(new HTuple(hv_AreaV2.TupleGreater(
             0))))) != 0)
         {
             //crossing point of both lines must lie on the printed corner
