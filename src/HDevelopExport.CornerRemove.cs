@@ -18,10 +18,10 @@ public partial class HDevelopExport
 
         // Local control variables 
 
-        HTuple hv_MaxIndex = new HTuple(), hv_MaxIntensity = new HTuple();
-        HTuple hv_MinIntensity = new HTuple(), hv_Index5 = new HTuple();
+        HTuple hv_ProbeOffset = new HTuple(), hv_Mean = new HTuple();
+        HTuple hv_Deviation = new HTuple(), hv_Index5 = new HTuple();
         HTuple hv_Index6 = new HTuple(), hv_Hist = new HTuple();
-        HTuple hv_index_i = null, hv_IntensityMin = new HTuple();
+        HTuple hv_index_i = null, hv_EdgeOffset = new HTuple();
 
         // Initialize local and output iconic variables 
         HOperatorSet.GenEmptyObj(out ho_SlideRegion);
@@ -43,20 +43,20 @@ public partial class HDevelopExport
             hv_Hist = new HTuple();
             // Probe offsets run from 8 to MeanDiameter+10 inclusive. For example, MeanDiameter 20
             // gives offsets 8 to 30, which is 23 samples.
-            for (hv_MaxIndex = 8; hv_MaxIndex.Continue(hv_MeanDiameter + 10, 1); hv_MaxIndex = hv_MaxIndex.TupleAdd(1))
+            for (hv_ProbeOffset = 8; hv_ProbeOffset.Continue(hv_MeanDiameter + 10, 1); hv_ProbeOffset = hv_ProbeOffset.TupleAdd(1))
             {
                 ho_RegionMoveN.Dispose();
                 // The strip is shifted only along columns. The sign and scale of MoveOrder for
                 // this corner set the direction of travel.
                 HOperatorSet.MoveRegion(ho_RectangleN, out ho_RegionMoveN, 0, hv_MoveOrder.TupleSelect(
-                    hv_index_i) * hv_MaxIndex);
+                    hv_index_i) * hv_ProbeOffset);
                 ho_RegionIntersectionN.Dispose();
                 HOperatorSet.Intersection(ho_RegionOpening, ho_RegionMoveN, out ho_RegionIntersectionN);
                 // Intensity returns the mean gray value and the deviation. Only the mean, the
                 // first output, goes into Hist.
-                HOperatorSet.Intensity(ho_RegionIntersectionN, ho_i_GrayImage4, out hv_MaxIntensity,
-                    out hv_MinIntensity);
-                hv_Hist = hv_Hist.TupleConcat(hv_MaxIntensity);
+                HOperatorSet.Intensity(ho_RegionIntersectionN, ho_i_GrayImage4, out hv_Mean,
+                    out hv_Deviation);
+                hv_Hist = hv_Hist.TupleConcat(hv_Mean);
             }
             // More than 3 samples are needed before a jump is trusted. This always holds when
             // MeanDiameter+10 >= 11.
@@ -79,13 +79,13 @@ public partial class HDevelopExport
 
             if ((int)(new HTuple(hv_Index6.TupleLess(0))) != 0)
             {
-                hv_IntensityMin = hv_MeanDiameter.Clone();
+                hv_EdgeOffset = hv_MeanDiameter.Clone();
             }
             else
             {
                 // Offset of the strip just before the sharpest change. With diffs [2,68,5], the
                 // index is 1, so the offset is 9.
-                hv_IntensityMin = 8 + (hv_Index6.TupleSelect(0));
+                hv_EdgeOffset = 8 + (hv_Index6.TupleSelect(0));
             }
             ho_RectangleN.Dispose();
             // The final strip reuses the corner and angle, but with half-length 400 so it spans
@@ -95,7 +95,7 @@ public partial class HDevelopExport
                 0.1);
             ho_RegionMoveN.Dispose();
             HOperatorSet.MoveRegion(ho_RectangleN, out ho_RegionMoveN, 0, hv_MoveOrder.TupleSelect(
-                hv_index_i) * hv_IntensityMin);
+                hv_index_i) * hv_EdgeOffset);
             HObject ExpTmpOutVar_0;
             // Thickening by 3 rows turns the one-pixel line into a strip about three pixels wide.
             HOperatorSet.DilationRectangle1(ho_RegionMoveN, out ExpTmpOutVar_0, 1, 3);
