@@ -21,13 +21,13 @@ public partial class HDevelopExport
 
 
     // Local iconic variables 
-    HObject ho_RegionTransColor, ho_RegionDuanJing, ho_i_ImageReduced;
+    HObject ho_RegionTransColor, ho_RegionDuanJing, ho_TransRegions;
     HObject ho_RegionTransColorOpening, ho_RegionInterZoom, ho_RegionInter1;
     HObject ho_RegionUnion, ho_RegionTransVClosing, ho_RegionTransColorErosion2;
     HObject ho_RegionTransColorErosion;
 
     // Local control variables 
-    HTuple hv_i_HomMat2D = null, hv_i_HomMat2DInvert = null;
+    HTuple hv_i_HomMat2D = null, hv_Covariance = null;
     HTuple hv_CheckPrintFlag = null, hv_CheckPrintFlag2 = null;
     HTuple hv_Area = null, hv_Row = null, hv_Column = null;
     // Initialize local and output iconic variables 
@@ -44,7 +44,7 @@ public partial class HDevelopExport
     HOperatorSet.GenEmptyObj(out ho_o_RegionDuanShan2);
     HOperatorSet.GenEmptyObj(out ho_RegionTransColor);
     HOperatorSet.GenEmptyObj(out ho_RegionDuanJing);
-    HOperatorSet.GenEmptyObj(out ho_i_ImageReduced);
+    HOperatorSet.GenEmptyObj(out ho_TransRegions);
     HOperatorSet.GenEmptyObj(out ho_RegionTransColorOpening);
     HOperatorSet.GenEmptyObj(out ho_RegionInterZoom);
     HOperatorSet.GenEmptyObj(out ho_RegionInter1);
@@ -59,7 +59,7 @@ public partial class HDevelopExport
     //检查段荆。
     HOperatorSet.VectorToProjHomMat2d(hv_i_TupleR / 4d, hv_i_TupleC / 4d, hv_i_MatchDataR / 4d, 
         hv_i_MatchDataC / 4d, "normalized_dlt", new HTuple(), new HTuple(), new HTuple(), 
-        new HTuple(), new HTuple(), new HTuple(), out hv_i_HomMat2D, out hv_i_HomMat2DInvert);
+        new HTuple(), new HTuple(), new HTuple(), out hv_i_HomMat2D, out hv_Covariance);
     // The homography above is fitted on coordinates divided by 4, so everything
     // CheckDuanJingRegion produces with it is at quarter scale of the match data.
     ho_o_RegionTransV.Dispose(); ho_o_RegionTransLineV.Dispose(); ho_o_RegionTransLineH.Dispose(); ho_RegionTransColor.Dispose();
@@ -84,14 +84,14 @@ public partial class HDevelopExport
     //检查脆伤、结点
     HOperatorSet.VectorToProjHomMat2d(hv_i_TupleR / 2d, hv_i_TupleC / 2d, hv_i_MatchDataR / 2d, 
         hv_i_MatchDataC / 2d, "normalized_dlt", new HTuple(), new HTuple(), new HTuple(), 
-        new HTuple(), new HTuple(), new HTuple(), out hv_i_HomMat2D, out hv_i_HomMat2DInvert);
-    ho_i_ImageReduced.Dispose();
+        new HTuple(), new HTuple(), new HTuple(), out hv_i_HomMat2D, out hv_Covariance);
+    ho_TransRegions.Dispose();
     // The second homography uses coordinates divided by 2, so the clip outline is placed on the
     // half-scale grid that CheckShanXian works on.
-    HOperatorSet.ProjectiveTransRegion(ho_i_RegionStandClip, out ho_i_ImageReduced, 
+    HOperatorSet.ProjectiveTransRegion(ho_i_RegionStandClip, out ho_TransRegions, 
         hv_i_HomMat2D, "nearest_neighbor");
     ho_o_RegionTransClip.Dispose();
-    HOperatorSet.Union1(ho_i_ImageReduced, out ho_o_RegionTransClip);
+    HOperatorSet.Union1(ho_TransRegions, out ho_o_RegionTransClip);
 
     //预校正位置、区域
     ho_RegionTransColorOpening.Dispose();
@@ -184,7 +184,7 @@ public partial class HDevelopExport
 
     ho_RegionTransColor.Dispose();
     ho_RegionDuanJing.Dispose();
-    ho_i_ImageReduced.Dispose();
+    ho_TransRegions.Dispose();
     ho_RegionTransColorOpening.Dispose();
     ho_RegionInterZoom.Dispose();
     ho_RegionInter1.Dispose();
