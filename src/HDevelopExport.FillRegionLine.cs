@@ -13,7 +13,7 @@ public partial class HDevelopExport
     // Local iconic variables 
 
     HObject ho_regionLineClosing = null, ho_regionLineOpening = null;
-    HObject ho_regionLineClosing1 = null, ho_SelectObj = null, ho_r1 = null;
+    HObject ho_regionLineClosing1 = null, ho_SelectObj = null, ho_Rectangle = null;
     HObject ho_Union = null, ho_SelectObj1 = null, ho_Sort = null;
     HObject ho_Sorts = null, ho_SelectObjs1 = null;
     HObject ho_circleClose = null, ho_circleOpen = null;
@@ -30,8 +30,8 @@ public partial class HDevelopExport
 
     // Local control variables 
 
-    HTuple hv_CircleRow = null, hv_CircleColumn = null, hv_CircleRadius = null;
-    HTuple hv_MaxRow = null, hv_MaxColumn = null, hv_Count = null;
+    HTuple hv_SegmentRow = null, hv_SegmentColumn = null, hv_SegmentPhi = null;
+    HTuple hv_SegmentLength1 = null, hv_SegmentLength2 = null, hv_Count = null;
     HTuple hv_Area = new HTuple(), hv_Row = new HTuple();
     HTuple hv_Column = new HTuple(), hv_Phi = new HTuple();
     HTuple hv_Length1 = new HTuple(), hv_Length2 = new HTuple();
@@ -59,7 +59,7 @@ public partial class HDevelopExport
     HOperatorSet.GenEmptyObj(out ho_regionLineClosing1);
     HOperatorSet.GenEmptyObj(out ho_SelectObj);
     HOperatorSet.GenEmptyObj(out ho_SelectObj1);
-    HOperatorSet.GenEmptyObj(out ho_r1);
+    HOperatorSet.GenEmptyObj(out ho_Rectangle);
     HOperatorSet.GenEmptyObj(out ho_Union);
     HOperatorSet.GenEmptyObj(out ho_Sort);
     HOperatorSet.GenEmptyObj(out ho_Sorts);
@@ -118,22 +118,22 @@ public partial class HDevelopExport
     ho_SelectObj1.Dispose();
     // Keep only the largest segment by area, using the 70 percent setting of select_shape_std.
     HOperatorSet.SelectShapeStd(ho_SelectObj, out ho_SelectObj1, "max_area", 70);
-    // Despite the names, these outputs are the row, column, phi, length1 and length2 of the
+    // These outputs are the row, column, phi, length1 and length2 of the
     // largest segment's oriented rectangle.
-    HOperatorSet.SmallestRectangle2(ho_SelectObj1, out hv_CircleRow, out hv_CircleColumn,
-        out hv_CircleRadius, out hv_MaxRow, out hv_MaxColumn);
+    HOperatorSet.SmallestRectangle2(ho_SelectObj1, out hv_SegmentRow, out hv_SegmentColumn,
+        out hv_SegmentPhi, out hv_SegmentLength1, out hv_SegmentLength2);
     // The clip is skipped when no segment passed the filters, because the tuples would then be
     // empty.
-    if ((int)(new HTuple(((hv_CircleRadius.TupleLength()))).TupleGreater(0)) != 0)
+    if ((int)(new HTuple(((hv_SegmentPhi.TupleLength()))).TupleGreater(0)) != 0)
     {
-      ho_r1.Dispose();
+      ho_Rectangle.Dispose();
       // This is a band with the largest segment's centre and angle, half-length 600 and half-width
       // 11. Intersecting with it drops segments that lie off that line's axis.
-      HOperatorSet.GenRectangle2(out ho_r1, hv_CircleRow, hv_CircleColumn, hv_CircleRadius, 600,
+      HOperatorSet.GenRectangle2(out ho_Rectangle, hv_SegmentRow, hv_SegmentColumn, hv_SegmentPhi, 600,
           11);
       {
         HObject ExpTmpOutVar_0;
-        HOperatorSet.Intersection(ho_r1, ho_SelectObj, out ExpTmpOutVar_0);
+        HOperatorSet.Intersection(ho_Rectangle, ho_SelectObj, out ExpTmpOutVar_0);
         ho_SelectObj.Dispose();
         ho_SelectObj = ExpTmpOutVar_0;
       }
@@ -226,7 +226,7 @@ public partial class HDevelopExport
             ho_regionLineClosing1.Dispose();
             ho_SelectObj.Dispose();
             ho_SelectObj1.Dispose();
-            ho_r1.Dispose();
+            ho_Rectangle.Dispose();
             ho_Union.Dispose();
             ho_Sort.Dispose();
             ho_Sorts.Dispose();
@@ -451,7 +451,7 @@ public partial class HDevelopExport
         ho_regionLineClosing1.Dispose();
         ho_SelectObj.Dispose();
         ho_SelectObj1.Dispose();
-        ho_r1.Dispose();
+        ho_Rectangle.Dispose();
         ho_Union.Dispose();
         ho_Sort.Dispose();
         ho_Sorts.Dispose();
@@ -510,7 +510,7 @@ public partial class HDevelopExport
         ho_regionLineClosing1.Dispose();
         ho_SelectObj.Dispose();
         ho_SelectObj1.Dispose();
-        ho_r1.Dispose();
+        ho_Rectangle.Dispose();
         ho_Union.Dispose();
         ho_Sort.Dispose();
         ho_Sorts.Dispose();
@@ -576,7 +576,7 @@ public partial class HDevelopExport
     ho_regionLineClosing1.Dispose();
     ho_SelectObj.Dispose();
     ho_SelectObj1.Dispose();
-    ho_r1.Dispose();
+    ho_Rectangle.Dispose();
     ho_Union.Dispose();
     ho_Sort.Dispose();
     ho_Sorts.Dispose();

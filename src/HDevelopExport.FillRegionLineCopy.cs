@@ -16,10 +16,10 @@ public partial class HDevelopExport
 
         HObject ho_RegionClosing, ho_OpeningRegion, ho_ConnectedRegions;
         HObject ho_SelectedRegions, ho_ObjectSelected;
-        HObject ho_UnionL = null;
-        HObject ho_DilationRegion, ho_ConnectedRegions1;
+        HObject ho_Rectangle = null;
+        HObject ho_LongPiecesUnion, ho_ConnectedRegions1;
         HObject ho_ConnectedRegions2 = null, ho_SortedRegions = null;
-        HObject ho_Circle = null, ho_CircleBig = null, ho_RegionDifference = null;
+        HObject ho_Circle = null, ho_CircleSmall = null, ho_RegionDifference = null;
         HObject ho_RegionUnion = null, ho_CircleDilation = null;
         HObject ho_RegionErosion = null, ho_RegionDifference1 = null, ho_RegionDilation = null;
         HObject ho_RegionOpening = null, ho_RegionOpening1 = null, ho_RegionIntersection = null;
@@ -55,13 +55,13 @@ public partial class HDevelopExport
         HOperatorSet.GenEmptyObj(out ho_ConnectedRegions);
         HOperatorSet.GenEmptyObj(out ho_SelectedRegions);
         HOperatorSet.GenEmptyObj(out ho_ObjectSelected);
-        HOperatorSet.GenEmptyObj(out ho_UnionL);
-        HOperatorSet.GenEmptyObj(out ho_DilationRegion);
+        HOperatorSet.GenEmptyObj(out ho_Rectangle);
+        HOperatorSet.GenEmptyObj(out ho_LongPiecesUnion);
         HOperatorSet.GenEmptyObj(out ho_ConnectedRegions1);
         HOperatorSet.GenEmptyObj(out ho_ConnectedRegions2);
         HOperatorSet.GenEmptyObj(out ho_SortedRegions);
         HOperatorSet.GenEmptyObj(out ho_Circle);
-        HOperatorSet.GenEmptyObj(out ho_CircleBig);
+        HOperatorSet.GenEmptyObj(out ho_CircleSmall);
         HOperatorSet.GenEmptyObj(out ho_RegionDifference);
         HOperatorSet.GenEmptyObj(out ho_RegionUnion);
         HOperatorSet.GenEmptyObj(out ho_CircleDilation);
@@ -121,23 +121,23 @@ public partial class HDevelopExport
             // rectangle, and SelectedRegions is used as it stands.
             if ((int)(new HTuple((new HTuple(hv_Phi.TupleLength())).TupleGreater(0))) != 0)
             {
-                ho_UnionL.Dispose();
+                ho_Rectangle.Dispose();
                 // The guide band has half lengths 600 and 11, so it is 1200 x 22 px along the
                 // longest piece. Other long pieces count only where they fall inside this
                 // corridor.
-                HOperatorSet.GenRectangle2(out ho_UnionL, hv_Row, hv_Column, hv_Phi, 600,
+                HOperatorSet.GenRectangle2(out ho_Rectangle, hv_Row, hv_Column, hv_Phi, 600,
                     11);
                 {
                     HObject ExpTmpOutVar_0;
-                    HOperatorSet.Intersection(ho_UnionL, ho_SelectedRegions, out ExpTmpOutVar_0);
+                    HOperatorSet.Intersection(ho_Rectangle, ho_SelectedRegions, out ExpTmpOutVar_0);
                     ho_SelectedRegions.Dispose();
                     ho_SelectedRegions = ExpTmpOutVar_0;
                 }
             }
-            ho_DilationRegion.Dispose();
-            HOperatorSet.Union1(ho_SelectedRegions, out ho_DilationRegion);
+            ho_LongPiecesUnion.Dispose();
+            HOperatorSet.Union1(ho_SelectedRegions, out ho_LongPiecesUnion);
             ho_ConnectedRegions1.Dispose();
-            HOperatorSet.Connection(ho_DilationRegion, out ho_ConnectedRegions1);
+            HOperatorSet.Connection(ho_LongPiecesUnion, out ho_ConnectedRegions1);
             HOperatorSet.CountObj(ho_ConnectedRegions1, out hv_Number);
 
             // When no long pieces remain, the small pieces left after blob removal are used
@@ -235,13 +235,13 @@ public partial class HDevelopExport
                         else
                         {
                             ho_Circle.Dispose();
-                            // Circle has radius r + 1.5 and CircleBig has r − 1.5. Their
+                            // Circle has radius r + 1.5 and CircleSmall has r − 1.5. Their
                             // difference is a ring about 3 px wide, centred on the fitted arc.
                             HOperatorSet.GenCircle(out ho_Circle, hv_CenterRow, hv_CenterCol, hv_r + 1.5);
-                            ho_CircleBig.Dispose();
-                            HOperatorSet.GenCircle(out ho_CircleBig, hv_CenterRow, hv_CenterCol, hv_r - 1.5);
+                            ho_CircleSmall.Dispose();
+                            HOperatorSet.GenCircle(out ho_CircleSmall, hv_CenterRow, hv_CenterCol, hv_r - 1.5);
                             ho_RegionDifference.Dispose();
-                            HOperatorSet.Difference(ho_Circle, ho_CircleBig, out ho_RegionDifference);
+                            HOperatorSet.Difference(ho_Circle, ho_CircleSmall, out ho_RegionDifference);
                             ho_RegionUnion.Dispose();
                             HOperatorSet.Union1(ho_i_RegionLine_COPY_INP_TMP, out ho_RegionUnion);
                             ho_CircleDilation.Dispose();
@@ -444,10 +444,10 @@ public partial class HDevelopExport
                     // This ring runs from r to r + 3, so it lies only on the outer side of the
                     // fitted arc, unlike the centred ring used above.
                     HOperatorSet.GenCircle(out ho_Circle, hv_CenterRow, hv_CenterCol, hv_r + 3);
-                    ho_CircleBig.Dispose();
-                    HOperatorSet.GenCircle(out ho_CircleBig, hv_CenterRow, hv_CenterCol, hv_r - 0);
+                    ho_CircleSmall.Dispose();
+                    HOperatorSet.GenCircle(out ho_CircleSmall, hv_CenterRow, hv_CenterCol, hv_r - 0);
                     ho_RegionDifference.Dispose();
-                    HOperatorSet.Difference(ho_Circle, ho_CircleBig, out ho_RegionDifference);
+                    HOperatorSet.Difference(ho_Circle, ho_CircleSmall, out ho_RegionDifference);
                     ho_CircleDilation.Dispose();
                     // The patch is a disc of radius MaxFillLength around the middle cell. The
                     // output is the part of the ring inside that disc, not the whole arc.
@@ -466,13 +466,13 @@ public partial class HDevelopExport
             ho_ConnectedRegions.Dispose();
             ho_SelectedRegions.Dispose();
             ho_ObjectSelected.Dispose();
-            ho_UnionL.Dispose();
-            ho_DilationRegion.Dispose();
+            ho_Rectangle.Dispose();
+            ho_LongPiecesUnion.Dispose();
             ho_ConnectedRegions1.Dispose();
             ho_ConnectedRegions2.Dispose();
             ho_SortedRegions.Dispose();
             ho_Circle.Dispose();
-            ho_CircleBig.Dispose();
+            ho_CircleSmall.Dispose();
             ho_RegionDifference.Dispose();
             ho_RegionUnion.Dispose();
             ho_CircleDilation.Dispose();
